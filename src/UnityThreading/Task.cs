@@ -1,0 +1,11 @@
+using System.Timers;
+
+namespace UnityThreading
+{
+    #region Delegates
+    /// <summary>
+    /// <see cref="Task"/> ended event handler delegate.
+    /// </summary>
+    public delegate void TaskEndedEventHandler(Task sender);
+    #endregion
+}
