@@ -68,6 +68,7 @@ namespace Lyric
             // The file's offset is added to the start position, so e.g. a start of 5000 with
             // offset -150 looks up lyrics at 4850.
             _offsetTime = fixedTime + _krc._timeOffset;
+            _kLyricDataQueue.Clear();
             _kLyricIndex = _krc._kLyrics.FindLastIndex(kLyric => kLyric.time <= _offsetTime);
 
             if (_kLyricIndex != -1)
