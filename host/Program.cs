@@ -1,15 +1,19 @@
-// The start: plays the engine's part. It points the application folders at the working directory,
-// creates the world and runs the engine's frame loop for the given number of frames.
+// The start: plays the engine's part. It creates the start object (AppMain), which registers the
+// managers and opens Lua on the given folder; the engine's frame loop then runs Main.lua's Main()
+// in the first frame, and the given number of frames in all (default 1).
 using System;
+using System.IO;
+using LuaFramework;
 using UnityEngine;
 
 public static class Program
 {
     public static int Main(string[] args)
     {
+        LuaManager.luaPath = Path.GetFullPath(args.Length > 0 ? args[0] : "host/lua");
         int frames = args.Length > 1 ? int.Parse(args[1]) : 1;
+        new GameObject("AppMain").AddComponent<AppMain>();
         Engine.Run(frames);
-        Console.WriteLine("frames run: " + Engine.frameCount);
         return 0;
     }
 }

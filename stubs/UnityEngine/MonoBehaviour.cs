@@ -214,6 +214,7 @@ namespace UnityEngine
                     }
             foreach (Timer t in later.ToArray()) if (t.due <= Time.time + 1e-6f) { later.Remove(t); t.action(); }
             foreach (MonoBehaviour b in Running()) if (b.started) Message(b, "LateUpdate");
+            foreach (MonoBehaviour b in Running()) if (b.started) Message(b, "OnGUI");
             foreach (GameObject g in Live())
                 foreach (Component c in g.components.ToArray())
                     if (c is MonoBehaviour mb && !mb.destroyed)

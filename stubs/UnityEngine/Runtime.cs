@@ -133,6 +133,12 @@ namespace UnityEngine
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f) { }
     }
 
+    /// <summary>Immediate-mode GUI: nothing is drawn here.</summary>
+    public static class GUI
+    {
+        public static void Label(Rect position, string text) { }
+    }
+
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
 
     public static class Application

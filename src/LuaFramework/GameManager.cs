@@ -1,0 +1,9 @@
+namespace LuaFramework
+{
+    /// <summary>
+    /// The game's manager (LuaHelperEx.GetGameManager).
+    /// </summary>
+    public class GameManager : Manager
+    {
+    }
+}
