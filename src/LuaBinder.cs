@@ -10,7 +10,11 @@ public static class LuaBinder
         L.BeginModule(null);
         BaseWrap.Register(L);
         ManagerWrap.Register(L);
+        ItemBaseVectorLineWrap.Register(L);
         MorphClipWrap.Register(L);
+        PlayMarkerDataWrap.Register(L);
+        TimeLineCtrlOptionWrap.Register(L);
+        TrackWrap.Register(L);
         UIObjectWrap.Register(L);
         L.BeginModule("Lyric");
         Lyric_KLyricDataWrap.Register(L);

@@ -668,16 +668,6 @@ public class TimeLineCtrl
         }
 
         _itemBaseVectorLine = new ItemBaseVectorLine();
-        trackMaterial = timeLineCtrlOption.trackMaterial;
-        eventMaterial = timeLineCtrlOption.eventMaterial;
-        timeMarkMaterial = timeLineCtrlOption.timeMarkMaterial;
-        timeMarkBgMaterial = timeLineCtrlOption.timeMarkBgMaterial;
-        timeMarkPointerMaterial = timeLineCtrlOption.timeMarkPointerMaterial;
-        trackColor = timeLineCtrlOption.trackColor;
-        eventColor = timeLineCtrlOption.eventColor;
-        timeMarkColor = timeLineCtrlOption.timeMarkColor;
-        timeMarkBgColor = timeLineCtrlOption.timeMarkBgColor;
-        timeMarkPointerColor = timeLineCtrlOption.timeMarkPointerColor;
         _trackList = new List<Track>();
         _eventList = new List<Event>();
         _eventOverlapTipList = new List<EventOverlapArea>();
@@ -686,6 +676,18 @@ public class TimeLineCtrl
         timeLineSize = new Vector2(timeLineCtrlOption.width, timeLineCtrlOption.height);
         _timeMarkPosition = TimeMarkPosition.TOP;
         _createTimeMarkPointer();
+        // The lists and the pointer exist now; the time mark takes its materials and colours when
+        // createTimeMark makes it.
+        trackMaterial = timeLineCtrlOption.trackMaterial;
+        eventMaterial = timeLineCtrlOption.eventMaterial;
+        _timeMarkMaterial = timeLineCtrlOption.timeMarkMaterial;
+        _timeMarkBgMaterial = timeLineCtrlOption.timeMarkBgMaterial;
+        timeMarkPointerMaterial = timeLineCtrlOption.timeMarkPointerMaterial;
+        trackColor = timeLineCtrlOption.trackColor;
+        eventColor = timeLineCtrlOption.eventColor;
+        _timeMarkColor = timeLineCtrlOption.timeMarkColor;
+        _timeMarkBgColor = timeLineCtrlOption.timeMarkBgColor;
+        timeMarkPointerColor = timeLineCtrlOption.timeMarkPointerColor;
         _timer = TimersEx.Add(0, -1, _update);
     }
 
@@ -911,10 +913,7 @@ public class TimeLineCtrl
                 case LineType.trackLine:
                     if (_currentDragTrack != null)
                     {
-                        if (_isMoveItem)
-                        {
-                            _currentDragTrack.moveTo(_dragLineOldPosition);
-                        }
+                        _currentDragTrack.moveTo(_dragLineOldPosition);
                         _currentDragTrack.borderVisible = false;
                         _currentDragTrack = null;
                         if (_trackIndexChange != null)
@@ -2579,6 +2578,11 @@ public class TimeLineCtrl
                 _currentDragEventLine.parent.addChild(_currentDragEventLine);
                 _currentDragEventLine.moveTo(_currentDragEventLine.startPostion);
             }
+            else if (!_currentDragEventLine.parent.getChildren().Contains(_currentDragEventLine))
+            {
+                // A scale or cut took the event out of its track (_setEventTime); it goes back.
+                _currentDragEventLine.parent.addChild(_currentDragEventLine);
+            }
             // Overlaps are recomputed even when the event was not moved. Scale and cut rely on
             // this too.
             _judgeEventOverlap(_currentDragEventLine, _currentDragEventLine.parent.getChildren());
@@ -2897,7 +2901,7 @@ public class TimeLineCtrl
                 {
                     // After a zoom, the pointer is placed from its stored time. After a scroll, it
                     // is moved by the last trackOffset in pixels.
-                    float x = this._timeMarkPointerStartTime * this.timeFactor + this.timeOffsetLength;
+                    float x = this._timeMarkPointerStartTime * this.timeFactor + this.timeOffsetLength + this.trackTitleLength;
                     _drawTimeMarkPointer(new Vector2(x, oldPostion.y));
                 }
                 else
@@ -2910,7 +2914,7 @@ public class TimeLineCtrl
             {
                 if (this.isChangeTimeFactor)
                 {
-                    float y = this._timeMarkPointerStartTime * this.timeFactor + this.timeOffsetLength;
+                    float y = this._timeMarkPointerStartTime * this.timeFactor + this.timeOffsetLength + this.trackTitleLength;
                     _drawTimeMarkPointer(new Vector2(oldPostion.x, y));
                 }
                 else

@@ -392,7 +392,7 @@ class TimeMark : ItemBaseVectorLine
         // When there are too few labels, the list doubles to 2x its count in one step. This may
         // still be short if the need is more than double.
         int labelCount = this.labelList.Count;
-        if((int)((int) this._barLineCount / this.barValue) > labelCount)
+        if((int)((int) this._barLineCount / this.barValue) + 1 > labelCount)
         {
             for(int i = 0; i < labelCount; i++)
             {

@@ -227,14 +227,16 @@ namespace UnityEngine
 
         public static void Run(int frames) { for (int i = 0; i < frames; i++) Step(); }
 
-        /// <summary>Destroys every object and clears the frame hooks: a fresh world (tests start from here).</summary>
+        /// <summary>Called by Reset, so that the libraries hooked to the frame drop what they hold.</summary>
+        public static event Action OnReset;
+
+        /// <summary>Destroys every object and empties the libraries' queues: a fresh world (tests start from here).</summary>
         public static void Reset()
         {
             foreach (GameObject g in Live()) if (g.transform.parent == null) Object.DestroyImmediate(g);
             lock (live) live.Clear();
             later.Clear();
-            OnFrame = null;
-            OnEndOfFrame = null;
+            OnReset?.Invoke();
             Input.Reset();
         }
     }
