@@ -18,6 +18,7 @@ public class AppMain : MonoBehaviour
 
     void Awake()
     {
+        Util.utilEx = new LuaFrameworkUtilEx();
         AppFacade.Instance.AddManager<GameManager>("GameManager");
         AppFacade.Instance.AddManager<LuaManager>("LuaManager");
     }

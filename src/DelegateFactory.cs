@@ -32,6 +32,8 @@ public static partial class DelegateFactory
         dict = new Dictionary<Type, DelegateValue>();
         Add<System.Action<Lyric.KLyricData>>();
         Add<System.Action<Lyric.KWordData>>();
+        Add<System.Action<LuaWindow>>();
+        Add<EventCallback1>();
     }
 
     static void Add<T>()

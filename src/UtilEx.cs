@@ -111,21 +111,21 @@ public static class UtilEx
     /// <param name="timeStamp">Timestamp.</param>
     public static DateTime StampToDateTime(string timeStamp)
     {
-        long longTimeStamp = long.Parse(timeStamp + "0000000");
+        long longTimeStamp = long.Parse(timeStamp + "000");
         return StampToDateTimeMilliseconds(longTimeStamp);
 
     }
 
     public static DateTime StampToDateTime(int timeStamp)
     {
-        long longTimeStamp = timeStamp * 10000000L;
+        long longTimeStamp = timeStamp * 1000L;
         return StampToDateTimeMilliseconds(longTimeStamp);
     }
 
     public static DateTime StampToDateTimeMilliseconds(long lTime)
     {
         DateTime st = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-        TimeSpan toNow = new TimeSpan(lTime);
+        TimeSpan toNow = TimeSpan.FromMilliseconds(lTime);
         return st.Add(toNow);
     }
 
@@ -204,7 +204,7 @@ public static class UtilEx
         }
         else
         {
-            rule = "-?[1 - 9]";
+            rule = "-?[1-9]";
         }
 
         //根据依据获取小数位置
@@ -222,7 +222,7 @@ public static class UtilEx
 
         rt = matchResoule.Value;
 
-        if (rt == null)
+        if (string.IsNullOrEmpty(rt))
         {
             rt = "0";
         }
@@ -318,6 +318,7 @@ public static class UtilEx
     /// </summary>
     public static void WriteJson(string filepath, string json)
     {
+        File.WriteAllText(filepath, json);
     }
 
     /// <summary>

@@ -72,6 +72,8 @@ namespace FairyGUI
     public class GComponent : GObject
     {
         readonly List<GObject> _children = new List<GObject>();
+        internal readonly Dictionary<string, Transition> transitions = new Dictionary<string, Transition>();
+        public GearXY gearXY { get; set; }
 
         public int numChildren { get { return _children.Count; } }
 
@@ -100,6 +102,13 @@ namespace FairyGUI
         public GObject GetChildAt(int index) { return _children[index]; }
         public int GetChildIndex(GObject child) { return _children.IndexOf(child); }
         public GObject[] GetChildren() { return _children.ToArray(); }
+        /// <summary>The named transition (the package defines them; here one is made on first use).</summary>
+        public Transition GetTransition(string name)
+        {
+            if (!transitions.TryGetValue(name, out Transition t)) transitions[name] = t = new Transition(name);
+            return t;
+        }
+        public virtual void ConstructFromXML(Utils.XML xml) { }
 
         internal override void StageChanged(bool added)
         {

@@ -199,6 +199,10 @@ namespace UnityEngine
                 if (!b.started && b.awoken && b.isActiveAndEnabled) { b.started = true; Message(b, "Start"); }
             foreach (MonoBehaviour b in Running()) if (b.started) Message(b, "FixedUpdate");
             foreach (MonoBehaviour b in Running()) if (b.started) Message(b, "Update");
+            foreach (GameObject g in Live())
+                if (g.activeInHierarchy)
+                    foreach (Component c in g.components.ToArray())
+                        if (c is Behaviour b && !(c is MonoBehaviour) && b.enabledField && !b.destroyed) b.EngineUpdate();
             OnFrame?.Invoke();
             foreach (GameObject g in Live())
                 foreach (Component c in g.components.ToArray())

@@ -432,6 +432,9 @@ namespace UnityEngine
         }
         public bool isActiveAndEnabled { get { return enabledField && gameObject != null && gameObject.activeInHierarchy; } }
 
+        /// <summary>Per-frame work of engine components (animation, particles), run by the frame loop.</summary>
+        internal virtual void EngineUpdate() { }
+
         internal void Activate()
         {
             if (!awoken) { awoken = true; Engine.Message(this, "Awake"); }

@@ -19,6 +19,59 @@ namespace UnityEngine
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
         public float fieldOfView { get; set; } = 60f;
+        public RenderTexture targetTexture { get; set; }
+        /// <summary>The enabled camera tagged MainCamera.</summary>
+        public static Camera main
+        {
+            get
+            {
+                foreach (GameObject g in GameObject.FindGameObjectsWithTag("MainCamera")) { Camera c = g.GetComponent<Camera>(); if (c != null && c.enabled) return c; }
+                return null;
+            }
+        }
+        public void Render() { }
+
+        // A pinhole camera: view space looks down +z; screen y grows upward, as in the engine.
+        float ScreenHeight { get { return pixelRect.height; } }
+        float FocalPixels { get { return ScreenHeight / 2f / Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2f); } }
+
+        public Vector3 WorldToScreenPoint(Vector3 world)
+        {
+            Vector3 v = transform.InverseTransformPoint(world);
+            Rect p = pixelRect;
+            if (orthographic)
+            {
+                float scale = ScreenHeight / (2f * orthographicSize);
+                return new Vector3(p.center.x + v.x * scale, p.center.y + v.y * scale, v.z);
+            }
+            float f = FocalPixels;
+            return new Vector3(p.center.x + v.x / v.z * f, p.center.y + v.y / v.z * f, v.z);
+        }
+
+        /// <summary>The inverse of WorldToScreenPoint: z is the distance in front of the camera.</summary>
+        public Vector3 ScreenToWorldPoint(Vector3 screen)
+        {
+            Rect p = pixelRect;
+            Vector3 v;
+            if (orthographic)
+            {
+                float scale = ScreenHeight / (2f * orthographicSize);
+                v = new Vector3((screen.x - p.center.x) / scale, (screen.y - p.center.y) / scale, screen.z);
+            }
+            else
+            {
+                float f = FocalPixels;
+                v = new Vector3((screen.x - p.center.x) / f * screen.z, (screen.y - p.center.y) / f * screen.z, screen.z);
+            }
+            return transform.TransformPoint(v);
+        }
+
+        public Ray ScreenPointToRay(Vector3 screen)
+        {
+            Vector3 near = ScreenToWorldPoint(new Vector3(screen.x, screen.y, nearClipPlane));
+            Vector3 far = ScreenToWorldPoint(new Vector3(screen.x, screen.y, farClipPlane));
+            return new Ray(orthographic ? near : transform.position, far - (orthographic ? near : transform.position));
+        }
         public Rect pixelRect { get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); } }
     }
 
@@ -40,6 +93,73 @@ namespace UnityEngine
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
+    }
+
+    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, Default = 7 }
+    public enum FilterMode { Point, Bilinear, Trilinear }
+
+    public class Texture2D : Texture
+    {
+        Color[] pixels;
+        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; pixels = new Color[width * height]; }
+        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
+        public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
+        /// <summary>Reads from the active render texture; nothing is rendered here, so the pixels stay as they are.</summary>
+        public void ReadPixels(Rect source, int destX, int destY) { }
+        public void Apply() { }
+        /// <summary>A PNG file of the texture (its pixels as stored, RGBA, no filtering).</summary>
+        public byte[] EncodeToPNG()
+        {
+            System.IO.MemoryStream raw = new System.IO.MemoryStream();
+            for (int y = height - 1; y >= 0; y--)
+            {
+                raw.WriteByte(0);
+                for (int x = 0; x < width; x++) { Color32 c = GetPixel(x, y); raw.WriteByte(c.r); raw.WriteByte(c.g); raw.WriteByte(c.b); raw.WriteByte(c.a); }
+            }
+            System.IO.MemoryStream png = new System.IO.MemoryStream();
+            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, 0, 8);
+            byte[] ihdr = new byte[13];
+            Big(ihdr, 0, width); Big(ihdr, 4, height); ihdr[8] = 8; ihdr[9] = 6;
+            Chunk(png, "IHDR", ihdr);
+            System.IO.MemoryStream z = new System.IO.MemoryStream();
+            using (System.IO.Compression.ZLibStream zs = new System.IO.Compression.ZLibStream(z, System.IO.Compression.CompressionLevel.Optimal, true)) raw.WriteTo(zs);
+            Chunk(png, "IDAT", z.ToArray());
+            Chunk(png, "IEND", new byte[0]);
+            return png.ToArray();
+        }
+        static void Big(byte[] b, int at, int v) { b[at] = (byte)(v >> 24); b[at + 1] = (byte)(v >> 16); b[at + 2] = (byte)(v >> 8); b[at + 3] = (byte)v; }
+        static void Chunk(System.IO.Stream s, string type, byte[] data)
+        {
+            byte[] head = new byte[8];
+            Big(head, 0, data.Length);
+            for (int i = 0; i < 4; i++) head[4 + i] = (byte)type[i];
+            s.Write(head, 0, 8);
+            s.Write(data, 0, data.Length);
+            uint crc = 0xffffffff;
+            for (int i = 4; i < 8 + data.Length; i++)
+            {
+                crc ^= i < 8 ? head[i] : data[i - 8];
+                for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xedb88320 ^ (crc >> 1) : crc >> 1;
+            }
+            byte[] c = new byte[4];
+            Big(c, 0, (int)~crc);
+            s.Write(c, 0, 4);
+        }
+    }
+
+    public class RenderTexture : Texture
+    {
+        public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
+        public RenderTexture(int width, int height, int depth, RenderTextureFormat format) { this.width = width; this.height = height; this.depth = depth; this.format = format; }
+        public int depth { get; set; }
+        public RenderTextureFormat format { get; set; }
+        public int antiAliasing { get; set; } = 1;
+        public FilterMode filterMode { get; set; }
+        public int anisoLevel { get; set; }
+        public bool useMipMap { get; set; }
+        public static RenderTexture active { get; set; }
     }
 
     public class Mesh : Object

@@ -1,0 +1,154 @@
+// Stand-in for the Unity engine (UnityEngine): animators, animations, particle systems and state
+// machine behaviours. A plain stand-in: nothing is animated; state is kept so that callers and
+// tests can read it back.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class SerializeField : Attribute { }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public RequireComponent(Type type) { }
+    }
+
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject, new() { return new T(); }
+    }
+
+    public class RuntimeAnimatorController : Object { }
+
+    public class AnimatorOverrideController : RuntimeAnimatorController
+    {
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        public int fullPathHash { get; set; }
+        public float normalizedTime { get; set; }
+        public bool IsName(string name) { return fullPathHash == name.GetHashCode(); }
+    }
+
+    public class Animator : Behaviour
+    {
+        readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+        AnimatorStateInfo state;
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        public float speed { get; set; } = 1f;
+        /// <summary>Seconds into the current state.</summary>
+        public float time { get; private set; }
+        public void Play(string stateName) { Play(stateName, -1, 0f); }
+        public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
+        public void Play(string stateName, int layer, float normalizedTime) { Play(stateName.GetHashCode(), layer, normalizedTime); }
+        public void Play(int stateNameHash, int layer, float normalizedTime)
+        {
+            state = new AnimatorStateInfo { fullPathHash = stateNameHash, normalizedTime = normalizedTime };
+            time = 0f;
+        }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return state; }
+        /// <summary>Advances the animator by deltaTime at its speed (the engine does this each frame).</summary>
+        public void Update(float deltaTime) { time += deltaTime * speed; }
+        internal override void EngineUpdate() { Update(Time.deltaTime); }
+        /// <summary>Adds a state machine behaviour (the engine takes them from the controller's states).</summary>
+        public void AddBehaviour(StateMachineBehaviour b) { behaviours.Add(b); }
+        public T GetBehaviour<T>() where T : StateMachineBehaviour
+        {
+            foreach (StateMachineBehaviour b in behaviours) if (b is T t) return t;
+            return null;
+        }
+    }
+
+    public class AnimationClip : Object
+    {
+        public float length { get; set; }
+    }
+
+    public class AnimationState
+    {
+        public string name { get; internal set; }
+        public AnimationClip clip { get; internal set; }
+        public float time { get; set; }
+        public float speed { get; set; } = 1f;
+        public bool enabled { get; set; }
+        public float length { get { return clip.length; } }
+    }
+
+    /// <summary>Legacy animation: the playing state's time advances each frame until the clip's end.</summary>
+    public class Animation : Behaviour, IEnumerable
+    {
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        public AnimationClip clip { get; set; }
+        public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.enabled) return true; return false; } }
+        public AnimationState this[string name] { get { states.TryGetValue(name, out AnimationState s); return s; } }
+        public IEnumerator GetEnumerator() { return new List<AnimationState>(states.Values).GetEnumerator(); }
+        public void AddClip(AnimationClip clip, string newName) { states[newName] = new AnimationState { name = newName, clip = clip }; if (this.clip == null) this.clip = clip; }
+        public AnimationClip GetClip(string name) { return this[name]?.clip; }
+        public bool Play() { return clip != null && Play(clip.name); }
+        public bool Play(string name)
+        {
+            AnimationState s = this[name];
+            if (s == null) return false;
+            foreach (AnimationState o in states.Values) o.enabled = false;
+            s.enabled = true;
+            s.time = 0f;
+            return true;
+        }
+        public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0f; } }
+        public void Sample() { }
+        internal override void EngineUpdate()
+        {
+            foreach (AnimationState s in states.Values)
+            {
+                if (!s.enabled) continue;
+                s.time += Time.deltaTime * s.speed;
+                if (s.time >= s.clip.length) { s.time = s.clip.length; s.enabled = false; }
+            }
+        }
+    }
+
+    public abstract class StateMachineBehaviour : ScriptableObject
+    {
+        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateMove(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateIK(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateMachineEnter(Animator animator, int stateMachinePathHash) { }
+        public virtual void OnStateMachineExit(Animator animator, int stateMachinePathHash) { }
+        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex, Experimental.Director.AnimatorControllerPlayable controller) { }
+        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex, Experimental.Director.AnimatorControllerPlayable controller) { }
+        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex, Experimental.Director.AnimatorControllerPlayable controller) { }
+        public virtual void OnStateMove(Animator animator, AnimatorStateInfo stateInfo, int layerIndex, Experimental.Director.AnimatorControllerPlayable controller) { }
+        public virtual void OnStateIK(Animator animator, AnimatorStateInfo stateInfo, int layerIndex, Experimental.Director.AnimatorControllerPlayable controller) { }
+        public virtual void OnStateMachineEnter(Animator animator, int stateMachinePathHash, Experimental.Director.AnimatorControllerPlayable controller) { }
+        public virtual void OnStateMachineExit(Animator animator, int stateMachinePathHash, Experimental.Director.AnimatorControllerPlayable controller) { }
+    }
+
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; }
+        public bool isPaused { get; private set; }
+        public float time { get; set; }
+        public int particleCount { get; private set; }
+        public void Play() { Play(true); }
+        public void Play(bool withChildren) { isPlaying = true; isPaused = false; particleCount = Math.Max(particleCount, 1); }
+        public void Pause() { Pause(true); }
+        public void Pause(bool withChildren) { isPaused = true; isPlaying = false; }
+        public void Stop() { Stop(true); }
+        public void Stop(bool withChildren) { isPlaying = false; isPaused = false; }
+        public void Clear() { Clear(true); }
+        public void Clear(bool withChildren) { particleCount = 0; }
+        public void Simulate(float t, bool withChildren, bool restart) { time = restart ? t : time + t; isPlaying = false; isPaused = true; }
+    }
+}
+
+namespace UnityEngine.Experimental.Director
+{
+    public struct AnimatorControllerPlayable { }
+}
