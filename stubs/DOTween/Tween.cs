@@ -40,7 +40,7 @@ namespace DG.Tweening
             onStepComplete?.Invoke();
             playing = false;
             onComplete?.Invoke();
-            if (autoKill) Kill();
+            if (autoKill) Remove();
         }
 
         internal void Render()
@@ -50,7 +50,7 @@ namespace DG.Tweening
             onUpdate?.Invoke();
         }
 
-        internal void Kill()
+        internal void Remove()
         {
             if (!active) return;
             active = false;
@@ -121,7 +121,7 @@ namespace DG.Tweening
         {
             if (t == null || !t.active) return;
             if (complete) { t.position = t.duration; t.Render(); t.onComplete?.Invoke(); }
-            t.Kill();
+            t.Remove();
         }
         public static T Play<T>(this T t) where T : Tween { if (t != null) t.playing = true; return t; }
         public static T Pause<T>(this T t) where T : Tween { if (t != null) t.playing = false; return t; }

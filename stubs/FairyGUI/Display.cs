@@ -191,7 +191,11 @@ namespace FairyGUI
     public static class UIObjectFactory
     {
         internal static Func<GLoader> loaderCreator;
+        internal static readonly Dictionary<string, GComponentCreator> extensions = new Dictionary<string, GComponentCreator>();
         public delegate GLoader GLoaderCreator();
+        public delegate GComponent GComponentCreator();
+        /// <summary>Makes UIPackage.CreateObject build the item at url ("ui://package/resource") with this class.</summary>
+        public static void SetPackageItemExtension(string url, GComponentCreator creator) { extensions[url] = creator; }
         public static void SetLoaderExtension(GLoaderCreator creator) { loaderCreator = () => creator(); }
         public static GLoader NewLoader() { return loaderCreator != null ? loaderCreator() : new GLoader(); }
     }
@@ -243,7 +247,8 @@ namespace FairyGUI
             {
                 TransitionItem it = item;
                 it.value = 0;
-                it.tweener = DOTween.To(() => it.value, v => it.value = v, 1f, it.time + it.duration).SetEase(Ease.Linear);
+                it.tweener = DOTween.To(() => it.value, v => it.value = v, 1f, it.time + it.duration).SetEase(Ease.Linear)
+                    .OnComplete(() => playing = _items.Exists(x => x.tweener != null && x.tweener.active && x != it));
             }
         }
 

@@ -67,6 +67,8 @@ namespace FairyGUI
         public TextFormat textFormat { get; set; } = new TextFormat();
         /// <summary>The width the text needs: half the font size per character (no fonts here).</summary>
         public float textWidth { get { return (text ?? "").Length * textFormat.size * 0.5f; } }
+        /// <summary>The field sizes itself to its text.</summary>
+        public override float width { get { return textWidth; } set { } }
     }
 
     public class GComponent : GObject
@@ -157,8 +159,11 @@ namespace FairyGUI
 
         public static GObject CreateObject(string pkgName, string resName)
         {
-            GObject o = resName.EndsWith("Label") ? new GLabel() : resName.Contains("Button") ? new GButton() : new GComponent();
+            GObject o;
+            if (UIObjectFactory.extensions.TryGetValue(URL_PREFIX + pkgName + "/" + resName, out UIObjectFactory.GComponentCreator creator)) o = creator();
+            else o = resName.EndsWith("Label") ? new GLabel() : resName.Contains("Button") ? new GButton() : new GComponent();
             o.name = resName;
+            if (o is GComponent c) c.ConstructFromXML(new Utils.XML { name = resName });
             return o;
         }
     }

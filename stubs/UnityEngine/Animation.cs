@@ -46,15 +46,30 @@ namespace UnityEngine
         public void Play(string stateName) { Play(stateName, -1, 0f); }
         public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
         public void Play(string stateName, int layer, float normalizedTime) { Play(stateName.GetHashCode(), layer, normalizedTime); }
+        /// <summary>Enters the state: the state machine behaviours see the old state exit and the new one enter.</summary>
         public void Play(int stateNameHash, int layer, float normalizedTime)
         {
+            bool wasPlaying = state.fullPathHash != 0;
+            AnimatorStateInfo old = state;
             state = new AnimatorStateInfo { fullPathHash = stateNameHash, normalizedTime = normalizedTime };
             time = 0f;
+            foreach (StateMachineBehaviour b in behaviours.ToArray())
+            {
+                if (wasPlaying) b.OnStateExit(this, old, 0);
+                b.OnStateEnter(this, state, 0);
+            }
         }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return state; }
         /// <summary>Advances the animator by deltaTime at its speed (the engine does this each frame).</summary>
         public void Update(float deltaTime) { time += deltaTime * speed; }
-        internal override void EngineUpdate() { Update(Time.deltaTime); }
+        /// <summary>Each frame: the animation advances, the behaviours get their state update and IK pass, and the object's scripts OnAnimatorIK.</summary>
+        internal override void EngineUpdate()
+        {
+            Update(Time.deltaTime);
+            if (state.fullPathHash == 0) return;
+            foreach (StateMachineBehaviour b in behaviours.ToArray()) { b.OnStateUpdate(this, state, 0); b.OnStateIK(this, state, 0); }
+            foreach (MonoBehaviour m in GetComponents<MonoBehaviour>()) if (m.isActiveAndEnabled) Engine.Message(m, "OnAnimatorIK", 0);
+        }
         /// <summary>Adds a state machine behaviour (the engine takes them from the controller's states).</summary>
         public void AddBehaviour(StateMachineBehaviour b) { behaviours.Add(b); }
         public T GetBehaviour<T>() where T : StateMachineBehaviour

@@ -172,11 +172,11 @@ namespace UnityEngine
         }
 
         /// <summary>Sends an engine message (Awake, Update, ...) to a behaviour if its class has that method.</summary>
-        internal static void Message(Component c, string name)
+        internal static void Message(Component c, string name, params object[] args)
         {
             MethodInfo m = FindMethod(c.GetType(), name);
-            if (m == null || m.GetParameters().Length != 0) return;
-            try { m.Invoke(c, null); }
+            if (m == null || m.GetParameters().Length != args.Length) return;
+            try { m.Invoke(c, args.Length == 0 ? null : args); }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
 

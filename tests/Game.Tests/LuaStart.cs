@@ -18,7 +18,12 @@ public static class LuaStart
         dir = dir ?? Folder();
         File.WriteAllText(Path.Combine(dir, "Main.lua"), mainLua);
         Engine.Reset();
-        Program.Main(new[] { dir, "1" });
+        string error = null;
+        System.Action<string, LogType> onLog = (m, t) => { if (t == LogType.Exception) error = m; };
+        Debug.Logged += onLog;
+        try { Program.Main(new[] { dir, "1" }); }
+        finally { Debug.Logged -= onLog; }
+        if (error != null) throw new LuaException(error);
         return AppFacade.Instance.GetManager<LuaManager>("LuaManager").State;
     }
 
