@@ -239,8 +239,8 @@ public class BezierMain : MonoBehaviour
                 // The blend ratio is passed through InverseLerp, clamped to 0–1, and then used to
                 // Lerp between the left point's right slope and the right point's left slope.
                 float ratio = Mathf.InverseLerp(controlPointLeftInfo.position.x,
-                        position.x,
-                        controlPointRightInfo.position.x);
+                        controlPointRightInfo.position.x,
+                        position.x);
                 slope = Mathf.Lerp(controlPointLeftInfo.rightlope, controlPointRightInfo.leftSlope, ratio);
 
             }

@@ -16,6 +16,9 @@ namespace UnityEngine
         public RequireComponent(Type type) { }
     }
 
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ExecuteInEditMode : Attribute { }
+
     public class ScriptableObject : Object
     {
         public static T CreateInstance<T>() where T : ScriptableObject, new() { return new T(); }

@@ -198,6 +198,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in run)
                 if (!b.started && b.awoken && b.isActiveAndEnabled) { b.started = true; Message(b, "Start"); }
             foreach (MonoBehaviour b in Running()) if (b.started) Message(b, "FixedUpdate");
+            MouseEvents();
             foreach (MonoBehaviour b in Running()) if (b.started) Message(b, "Update");
             foreach (GameObject g in Live())
                 if (g.activeInHierarchy)
@@ -229,6 +230,25 @@ namespace UnityEngine
             Time.Advance(deltaTime);
         }
 
+        static GameObject mouseTarget;
+
+        /// <summary>OnMouseDown, OnMouseDrag and OnMouseUp for the object whose collider is under the mouse (through Camera.main).</summary>
+        static void MouseEvents()
+        {
+            if (Input.GetMouseButtonDown(0))
+            {
+                Camera cam = Camera.main;
+                mouseTarget = cam != null && Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out RaycastHit hit) ? hit.collider.gameObject : null;
+                if (mouseTarget != null) mouseTarget.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+            }
+            else if (mouseTarget != null && Input.GetMouseButton(0)) mouseTarget.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
+            if (mouseTarget != null && Input.GetMouseButtonUp(0))
+            {
+                mouseTarget.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+                mouseTarget = null;
+            }
+        }
+
         public static void Run(int frames) { for (int i = 0; i < frames; i++) Step(); }
 
         /// <summary>Called by Reset, so that the libraries hooked to the frame drop what they hold.</summary>
@@ -240,6 +260,7 @@ namespace UnityEngine
             foreach (GameObject g in Live()) if (g.transform.parent == null) Object.DestroyImmediate(g);
             lock (live) live.Clear();
             later.Clear();
+            mouseTarget = null;
             OnReset?.Invoke();
             Input.Reset();
         }

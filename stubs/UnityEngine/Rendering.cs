@@ -166,6 +166,33 @@ namespace UnityEngine
     {
     }
 
+    public class Renderer : Component
+    {
+        public bool enabled { get; set; } = true;
+        public Material material { get; set; }
+    }
+
+    /// <summary>A line through its positions (kept; nothing is drawn).</summary>
+    public class LineRenderer : Renderer
+    {
+        Vector3[] positions = new Vector3[0];
+        public float startWidth { get; set; } = 1f;
+        public float endWidth { get; set; } = 1f;
+        public int positionCount { get { return positions.Length; } set { System.Array.Resize(ref positions, value); } }
+        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+        public void SetVertexCount(int count) { positionCount = count; }
+        public void SetPositions(Vector3[] p) { for (int i = 0; i < p.Length && i < positions.Length; i++) positions[i] = p[i]; }
+        public Vector3 GetPosition(int index) { return positions[index]; }
+    }
+
+    /// <summary>A skinned mesh: its blend-shape weights are kept.</summary>
+    public class SkinnedMeshRenderer : Renderer
+    {
+        readonly Dictionary<int, float> weights = new Dictionary<int, float>();
+        public void SetBlendShapeWeight(int index, float value) { weights[index] = value; }
+        public float GetBlendShapeWeight(int index) { return weights.TryGetValue(index, out float w) ? w : 0f; }
+    }
+
     /// <summary>The canvas that screen-space lines and UI are drawn on.</summary>
     public class Canvas : Behaviour
     {
