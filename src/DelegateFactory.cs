@@ -34,6 +34,13 @@ public static partial class DelegateFactory
         Add<System.Action<Lyric.KWordData>>();
         Add<System.Action<LuaWindow>>();
         Add<EventCallback1>();
+        Add<System.Action>();
+        Add<System.Action<UnityThreading.ActionThread>>();
+        Add<System.Func<System.Collections.IEnumerator>>();
+        Add<System.Func<UnityThreading.ThreadBase, System.Collections.IEnumerator>>();
+        Add<WebFileDownloadToFile.OnFinishCallback>();
+        Add<WebFileDownloadToFile.OnProgressCallback>();
+        Add<WebUploadToFileServer.UploadFinishDelegate>();
     }
 
     static void Add<T>()

@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using SimpleJson;
 using UnityEngine;
+using LuaFramework;
 
 public static class FileUtils
 {
@@ -188,8 +189,8 @@ public static class FileUtils
         StreamWriter sw = new System.IO.StreamWriter(fsWrite);
         sw.Write(jsonDict.ToString());
         sw.Flush();
-        fsWrite.Close();
         sw.Close();
+        fsWrite.Close();
 
 
     }

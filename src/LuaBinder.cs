@@ -15,6 +15,7 @@ public static class LuaBinder
         LuaFramework_LuaStateMachineBehaviourWrap.Register(L);
         L.EndModule();
         DanceStageWrap.Register(L);
+        FileUtilsWrap.Register(L);
         ItemBaseVectorLineWrap.Register(L);
         LuaIKBehaviourWrap.Register(L);
         LuaWindowWrap.Register(L);
@@ -23,7 +24,14 @@ public static class LuaBinder
         TimeLineCtrlOptionWrap.Register(L);
         TrackWrap.Register(L);
         UIObjectWrap.Register(L);
+        UnityThreadHelperWrap.Register(L);
         UtilExWrap.Register(L);
+        WebFileDownloadToFileWrap.Register(L);
+        L.BeginModule("WebFileDownloadToFile");
+        WebFileDownloadToFile_ERROR_CODEWrap.Register(L);
+        WebFileDownloadToFile_WebFileDownloadTaskInfoWrap.Register(L);
+        L.EndModule();
+        WebUploadToFileServerWrap.Register(L);
         L.BeginModule("FairyGUI");
         FairyGUI_FairyGUIEffectWrap.Register(L);
         FairyGUI_FairyGUIHelperWrap.Register(L);

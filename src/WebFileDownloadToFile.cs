@@ -903,7 +903,7 @@ public class WebFileDownloadToFile
 				Debug.LogError(string.Format("FinishState: {0}, ErrorMsg: {1}", _tasks[i].FinishState, _tasks[i].ErrorMsg));
 				Debug.LogError("验证码验证失败，下载文件出错！");
 				ErrorCode = ERROR_CODE.FAIL_CHECKCODE;
-				restarted = _RestartTask(i);
+				restarted = _RestartTask(i) || restarted;
 			}
 		}
 		if (!allDone)

@@ -20,12 +20,17 @@ public class LuaStartTests
         LuaInterface.LuaState lua = LuaStart.Run("function Main() end");
         var missing = typeof(LuaBinder).Assembly.GetTypes()
             .Where(t => t.Name.EndsWith("Wrap") && t.GetMethod("Register", BindingFlags.Public | BindingFlags.Static) != null)
-            .Select(t => t.Name.Substring(0, t.Name.Length - 4).Replace('_', '.'))
-            .Where(path => !(bool)lua.Eval("local t = _G for p in ('" + path + "'):gmatch('[^.]+') do t = t and rawget(t, p) end return t ~= nil"))
+            .Select(t => t.Name.Substring(0, t.Name.Length - 4))
+            .Where(name => !Found(lua, name.Replace('_', '.')) && !Found(lua, name.Substring(0, name.IndexOf('_') + 1).Replace('_', '.') + name.Substring(name.IndexOf('_') + 1)))
             .ToList();
         Assert.Empty(missing);
         Assert.Equal(true, lua.Eval("return UnityEngine.LogType.IntToEnum(2) == UnityEngine.LogType.Warning and tostring(UnityEngine.LogType.Warning) == 'Warning'"));
         Assert.Equal(true, lua.Eval("return Pomelo.DotNetClient.NetWorkState ~= Pomelo.WebClient.NetWorkState"));
+    }
+
+    static bool Found(LuaInterface.LuaState lua, string path)
+    {
+        return (bool)lua.Eval("local t = _G for p in ('" + path + "'):gmatch('[^.]+') do t = t and rawget(t, p) end return t ~= nil");
     }
 
     [Fact]
