@@ -20,7 +20,11 @@ public static class LuaBinder
         LuaIKBehaviourWrap.Register(L);
         LuaWindowWrap.Register(L);
         MorphClipWrap.Register(L);
+        PickPhotoTypeWrap.Register(L);
+        PickPhotoUtilWrap.Register(L);
+        PlatformStateWrap.Register(L);
         PlayMarkerDataWrap.Register(L);
+        RecordSdkWrap.Register(L);
         TimeLineCtrlOptionWrap.Register(L);
         TrackWrap.Register(L);
         UIObjectWrap.Register(L);
@@ -56,9 +60,12 @@ public static class LuaBinder
         L.EndModule();
         L.EndModule();
         L.BeginModule("UnityEngine");
+        UnityEngine_LocationInfoWrap.Register(L);
+        UnityEngine_LocationServiceStatusWrap.Register(L);
         UnityEngine_LogTypeWrap.Register(L);
         L.EndModule();
         L.BeginModule("zaltefen");
+        zaltefen_ZalteFenListenerWrap.Register(L);
         zaltefen_ZalteFenOrderInfoWrap.Register(L);
         L.EndModule();
         L.EndModule();

@@ -297,7 +297,7 @@ namespace zaltefen
 			{
 				return null;
 			}
-			zaltefen.SimpleJSON.JSONNode json = zaltefen.SimpleJSON.JSONNode.Parse(result);
+			SimpleJSON.JSONNode json = SimpleJSON.JSONNode.Parse(result);
 			UserInfo userInfo = new UserInfo();
 			// Missing keys yield the JSON library's default Value rather than throwing.
 			userInfo.uid = json ["uid"].Value;

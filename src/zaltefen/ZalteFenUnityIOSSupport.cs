@@ -284,7 +284,7 @@ namespace zaltefen
 			{
 				return null;
 			}
-			zaltefen.SimpleJSON.JSONNode json = zaltefen.SimpleJSON.JSONNode.Parse(result);
+			SimpleJSON.JSONNode json = SimpleJSON.JSONNode.Parse(result);
 			UserInfo userInfo = new UserInfo();
 			userInfo.uid = json ["uid"].Value;
 			userInfo.channelToken = json ["channelToken"].Value;

@@ -158,6 +158,19 @@ namespace UnityEngine
         internal static List<GameObject> Live() { lock (live) return new List<GameObject>(live); }
         internal static void Later(float t, Action a) { later.Add(new Timer { due = Time.time + t, rate = -1f, action = a }); }
 
+        /// <summary>The method of that name whose one parameter takes the value (or that takes none), as SendMessage picks it.</summary>
+        internal static MethodInfo FindMethod(Type t, string name, object value)
+        {
+            for (Type b = t; b != null && b != typeof(MonoBehaviour); b = b.BaseType)
+                foreach (MethodInfo c in b.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (c.Name != name || c.IsAbstract) continue;
+                    ParameterInfo[] ps = c.GetParameters();
+                    if (ps.Length == 0 || (ps.Length == 1 && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)))) return c;
+                }
+            return null;
+        }
+
         internal static MethodInfo FindMethod(Type t, string name)
         {
             lock (methods)

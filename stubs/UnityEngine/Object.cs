@@ -255,7 +255,7 @@ namespace UnityEngine
             foreach (Component c in components.ToArray())
             {
                 if (!(c is MonoBehaviour)) continue;
-                MethodInfo m = Engine.FindMethod(c.GetType(), methodName);
+                MethodInfo m = Engine.FindMethod(c.GetType(), methodName, value);
                 if (m == null) continue;
                 found = true;
                 ParameterInfo[] ps = m.GetParameters();
