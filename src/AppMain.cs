@@ -21,6 +21,7 @@ public class AppMain : MonoBehaviour
         Util.utilEx = new LuaFrameworkUtilEx();
         AppFacade.Instance.AddManager<GameManager>("GameManager");
         AppFacade.Instance.AddManager<LuaManager>("LuaManager");
+        AppFacade.Instance.AddManager<PomeloManager>("PomeloManager");
         new GameObject("PlatformListener").AddComponent<PlatformListener>();
     }
 

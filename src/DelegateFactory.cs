@@ -35,6 +35,7 @@ public static partial class DelegateFactory
         Add<System.Action<LuaWindow>>();
         Add<EventCallback1>();
         Add<System.Action>();
+        Add<System.Action<string, string>>();
         Add<System.Action<UnityThreading.ActionThread>>();
         Add<System.Func<System.Collections.IEnumerator>>();
         Add<System.Func<UnityThreading.ThreadBase, System.Collections.IEnumerator>>();

@@ -13,6 +13,8 @@ public static class LuaBinder
         L.BeginModule("LuaFramework");
         LuaFramework_LuaMonoBehaviourWrap.Register(L);
         LuaFramework_LuaStateMachineBehaviourWrap.Register(L);
+        LuaFramework_PomeloClientExWrap.Register(L);
+        LuaFramework_WebPomeloClientExWrap.Register(L);
         L.EndModule();
         DanceStageWrap.Register(L);
         FileUtilsWrap.Register(L);

@@ -228,7 +228,10 @@ namespace LuaFramework
 
         internal void Dispose()
         {
-            pomeloClient.Dispose();
+            if (pomeloClient != null)
+            {
+                pomeloClient.Dispose();
+            }
         }
     }
 }

@@ -52,7 +52,7 @@ namespace LuaFramework
             }
             // The host is resolved through GetIPv6 first, and Host reports the resolved value, not
             // the one passed in.
-            var newHost = LuaFramework.UtilEx.GetIPv6(host, null);
+            var newHost = UtilEx.GetIPv6(host, null);
             this.host = newHost;
             this.port = port;
             pomeloClient = new PomeloClient();
@@ -201,7 +201,10 @@ namespace LuaFramework
 
         internal void Dispose()
         {
-            pomeloClient.Dispose();
+            if (pomeloClient != null)
+            {
+                pomeloClient.Dispose();
+            }
         }
     }
 }

@@ -32,8 +32,10 @@ namespace UnityThreading
     {
         readonly ConcurrentQueue<Task> queue = new ConcurrentQueue<Task>();
         public Task Dispatch(Action action) { Task t = new Task(action); queue.Enqueue(t); return t; }
+        public Task Dispatch<T>(Func<T> function) { return Dispatch(() => { function(); }); }
         public int TaskCount { get { return queue.Count; } }
         public void ProcessTasks() { while (queue.TryDequeue(out Task t)) t.Run(); }
+        internal void Clear() { while (queue.TryDequeue(out Task t)) { } }
     }
 
     /// <summary>Runs dispatched actions on worker threads.</summary>
@@ -103,7 +105,7 @@ public class UnityThreadHelper : MonoBehaviour
 
     public static void EnsureHelper()
     {
-        if (!hooked) { hooked = true; Engine.OnFrame += dispatcher.ProcessTasks; }
+        if (!hooked) { hooked = true; Engine.OnFrame += dispatcher.ProcessTasks; Engine.OnReset += dispatcher.Clear; }
         if (instance == null) instance = new GameObject("[UnityThreadHelper]").AddComponent<UnityThreadHelper>();
     }
 
