@@ -11,6 +11,7 @@ public static class Program
     public static int Main(string[] args)
     {
         LuaManager.luaPath = Path.GetFullPath(args.Length > 0 ? args[0] : "host/lua");
+        Resources.folder = Path.Combine(AppContext.BaseDirectory, "Resources");
         int frames = args.Length > 1 ? int.Parse(args[1]) : 1;
         new GameObject("AppMain").AddComponent<AppMain>();
         Engine.Run(frames);

@@ -22,6 +22,8 @@ public class AppMain : MonoBehaviour
         AppFacade.Instance.AddManager<GameManager>("GameManager");
         AppFacade.Instance.AddManager<LuaManager>("LuaManager");
         AppFacade.Instance.AddManager<PomeloManager>("PomeloManager");
+        AppFacade.Instance.AddManager<ResourceManager>("ResourceManager");
+        AppFacade.Instance.AddManager<UpdateManager>("UpdateManager");
         new GameObject("PlatformListener").AddComponent<PlatformListener>();
     }
 

@@ -39,6 +39,8 @@ public static partial class DelegateFactory
         Add<System.Action<UnityThreading.ActionThread>>();
         Add<System.Func<System.Collections.IEnumerator>>();
         Add<System.Func<UnityThreading.ThreadBase, System.Collections.IEnumerator>>();
+        Add<LuaFramework.UpdateManager.CheckFinishDelegate>();
+        Add<LuaFramework.UpdateManager.OnUpdateEventDelegate>();
         Add<WebFileDownloadToFile.OnFinishCallback>();
         Add<WebFileDownloadToFile.OnProgressCallback>();
         Add<WebUploadToFileServer.UploadFinishDelegate>();

@@ -14,6 +14,8 @@ public static class LuaBinder
         LuaFramework_LuaMonoBehaviourWrap.Register(L);
         LuaFramework_LuaStateMachineBehaviourWrap.Register(L);
         LuaFramework_PomeloClientExWrap.Register(L);
+        LuaFramework_UpdateEventCodeWrap.Register(L);
+        LuaFramework_UpdateManagerWrap.Register(L);
         LuaFramework_WebPomeloClientExWrap.Register(L);
         L.EndModule();
         DanceStageWrap.Register(L);
@@ -32,6 +34,7 @@ public static class LuaBinder
         UIObjectWrap.Register(L);
         UnityThreadHelperWrap.Register(L);
         UtilExWrap.Register(L);
+        VersionConfigWrap.Register(L);
         WebFileDownloadToFileWrap.Register(L);
         L.BeginModule("WebFileDownloadToFile");
         WebFileDownloadToFile_ERROR_CODEWrap.Register(L);

@@ -6,7 +6,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using SimpleJSON;
-using VersionConfigDataField;
+using static VersionConfigDataField;
 
 public class WebFileDownload : MonoBehaviour
 {
@@ -75,7 +75,7 @@ public class WebFileDownload : MonoBehaviour
     }
 
     public void Init(string url1, string url2, FileDownloadInfo downloadInfo, string downloadDir,
-        UpdateManager.OnUpdateEventDelegate updateEvent, string unzipDir, string fileFullName="")
+        UpdateManager.OnUpdateEventDelegate updateEvent, string unzipDir = null, string fileFullName="")
     {
         m_FileFullName = fileFullName;
         m_UpdateEvent = updateEvent;
@@ -267,7 +267,7 @@ public class WebFileDownload : MonoBehaviour
             m_CurDownloader.CheckTimeout();
             if (m_CurDownloader.IsDone)
             {
-                if (m_CurDownloader.ErrorCode == WebFileDownloadToFile.ERROR_CODE.NONE)
+                if (m_CurDownloader.ErrorCode == WebFileDownloadToFile.ERROR_CODE.OK)
                 {
 
                     progressDelegate(1, 0);

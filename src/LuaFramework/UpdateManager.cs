@@ -329,7 +329,7 @@ namespace LuaFramework
             var configDataPatchesObj = checkConfigData.ResPatches;
             var needCopyResFileDic = new Dictionary<string, int>();
 
-            foreach (var item in configDataPatchesObj)
+            foreach (KeyValuePair<string, SimpleJSON.JSONNode> item in configDataPatchesObj)
             {
                 int resKey = int.Parse(item.Key);
                 if (resKey <= streamVer || resKey > checkConfigData.ResVer)
@@ -642,9 +642,9 @@ namespace LuaFramework
         {
             Debug.Log("FinishPackageVersionStep");
             string targetPath = WebFileUtil.GetDownloadPackageDir();
-            if (File.Exists(targetPath))
+            if (Directory.Exists(targetPath))
             {
-                File.Delete(targetPath);
+                Directory.Delete(targetPath, true);
             }
             BeginGetConfigVersion();
         }
@@ -849,7 +849,7 @@ namespace LuaFramework
                 
                 var resPatches = new List<int>();
                 var patches = m_versionConfigData.ResPatches;
-                foreach (var item in patches)
+                foreach (KeyValuePair<string, SimpleJSON.JSONNode> item in patches)
                 {
                     resPatches.Add(int.Parse(item.Key));
                 }

@@ -30,6 +30,20 @@ namespace FairyGUI
         public bool onStage { get { return this == GRoot.inst || (parent != null && parent.onStage); } }
         public bool isDisposed { get; private set; }
 
+        public float scaleX { get; set; } = 1f;
+        public float scaleY { get; set; } = 1f;
+        public void SetScale(float sx, float sy) { scaleX = sx; scaleY = sy; }
+        public float sourceWidth { get; set; }
+        public float sourceHeight { get; set; }
+        public float actualWidth { get { return width * scaleX; } }
+        public float actualHeight { get { return height * scaleY; } }
+        /// <summary>Centres the object in its parent (GRoot when it has none).</summary>
+        public void Center()
+        {
+            GComponent p = parent ?? GRoot.inst;
+            SetXY((int)((p.width - width) / 2), (int)((p.height - height) / 2));
+        }
+
         public GComponent asCom { get { return this as GComponent; } }
         public GButton asButton { get { return this as GButton; } }
         public GLabel asLabel { get { return this as GLabel; } }
@@ -148,14 +162,32 @@ namespace FairyGUI
     public class GRoot : GComponent
     {
         static GRoot _inst;
+        public static float contentScaleFactor { get; private set; } = 1f;
+        /// <summary>Scales the design resolution to the screen (by height, as FairyGUI's default match mode).</summary>
+        public void SetContentScaleFactor(int designWidth, int designHeight) { contentScaleFactor = (float)Screen.height / designHeight; }
         public static GRoot inst { get { return _inst ?? (_inst = new GRoot()); } }
         public override float width { get { return Screen.width; } set { } }
         public override float height { get { return Screen.height; } set { } }
     }
 
-    public static class UIPackage
+    /// <summary>A package of components; added from an asset bundle, named after it.</summary>
+    public class UIPackage
     {
         public const string URL_PREFIX = "ui://";
+        static readonly Dictionary<string, UIPackage> packages = new Dictionary<string, UIPackage>();
+
+        public string name { get; private set; }
+
+        public static UIPackage AddPackage(AssetBundle bundle)
+        {
+            UIPackage p = new UIPackage { name = bundle.name };
+            packages[p.name] = p;
+            return p;
+        }
+        public static void RemovePackage(string packageIdOrName, bool allowDestroyingAssets) { packages.Remove(packageIdOrName); }
+        public static UIPackage GetByName(string name) { packages.TryGetValue(name, out UIPackage p); return p; }
+
+        public GObject CreateObject(string resName) { return CreateObject(name, resName); }
 
         public static GObject CreateObject(string pkgName, string resName)
         {

@@ -10,6 +10,9 @@ namespace UnityEngine
     {
         /// <summary>Every call made on the Java side: class, method and arguments, in order.</summary>
         public static readonly List<KeyValuePair<string, object[]>> calls = new List<KeyValuePair<string, object[]>>();
+        /// <summary>What the device answers to a method, by name, where it has a fact to give (a host or test sets them);
+        /// free disk space is this machine's unless set.</summary>
+        public static readonly Dictionary<string, object> answers = new Dictionary<string, object>();
 
         protected readonly string className;
 
@@ -28,6 +31,8 @@ namespace UnityEngine
         /// <summary>The default of the type; a Java object answer is named after the member it came from.</summary>
         T Default<T>(string member)
         {
+            if (answers.TryGetValue(member, out object answer)) return (T)answer;
+            if (member == "GetFreeDiskSpace" && typeof(T) == typeof(long)) return (T)(object)new System.IO.DriveInfo(System.IO.Path.GetPathRoot(System.IO.Path.GetFullPath(Application.persistentDataPath))).AvailableFreeSpace;
             if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(className + "." + member);
             if (typeof(T) == typeof(string)) return (T)(object)"";
             return default(T);
