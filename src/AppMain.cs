@@ -24,6 +24,7 @@ public class AppMain : MonoBehaviour
         AppFacade.Instance.AddManager<PomeloManager>("PomeloManager");
         AppFacade.Instance.AddManager<ResourceManager>("ResourceManager");
         AppFacade.Instance.AddManager<UpdateManager>("UpdateManager");
+        AppFacade.Instance.AddManager<AudioVisualizationManager>("AudioVisualizationManager");
         new GameObject("PlatformListener").AddComponent<PlatformListener>();
     }
 
