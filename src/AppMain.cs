@@ -25,6 +25,7 @@ public class AppMain : MonoBehaviour
         AppFacade.Instance.AddManager<ResourceManager>("ResourceManager");
         AppFacade.Instance.AddManager<UpdateManager>("UpdateManager");
         AppFacade.Instance.AddManager<AudioVisualizationManager>("AudioVisualizationManager");
+        AppFacade.Instance.AddManager<CameraManager>("CameraManager");
         new GameObject("PlatformListener").AddComponent<PlatformListener>();
     }
 

@@ -53,7 +53,7 @@ public class AttachFollowDriver
 
 		// In Local mode the offsets are applied in the bones' averaged frame, so the per-axis
 		// flags have no effect here.
-		if (followInfo.offsetType == AttachFollowOffsetType.Local) {
+		if (followInfo.offsetType == OffsetSpaceType.Local) {
 			Matrix4x4 matrix = new Matrix4x4 ();
 			matrix.SetTRS (midPosition, Quaternion.Euler (midRotation), Vector3.one);
 

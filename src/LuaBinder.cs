@@ -11,6 +11,7 @@ public static class LuaBinder
         BaseWrap.Register(L);
         ManagerWrap.Register(L);
         L.BeginModule("LuaFramework");
+        LuaFramework_CameraManagerWrap.Register(L);
         LuaFramework_LuaMonoBehaviourWrap.Register(L);
         LuaFramework_LuaStateMachineBehaviourWrap.Register(L);
         LuaFramework_PomeloClientExWrap.Register(L);
@@ -29,6 +30,7 @@ public static class LuaBinder
         PlatformStateWrap.Register(L);
         PlayMarkerDataWrap.Register(L);
         RecordSdkWrap.Register(L);
+        ThirdPersonUserControlWrap.Register(L);
         TimeLineCtrlOptionWrap.Register(L);
         TrackWrap.Register(L);
         UIObjectWrap.Register(L);
@@ -49,6 +51,11 @@ public static class LuaBinder
         FairyGUI_UIPainterWrap.Register(L);
         L.BeginModule("Utils");
         FairyGUI_Utils_HtmlParseOptionsWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.BeginModule("HedgehogTeam");
+        L.BeginModule("EasyTouch");
+        HedgehogTeam_EasyTouch_EasyTouchWrap.Register(L);
         L.EndModule();
         L.EndModule();
         L.BeginModule("Lyric");

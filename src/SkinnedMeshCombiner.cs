@@ -570,7 +570,7 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 		followInfo.positionOffset = positionOffset;
 		followInfo.rotationOffset = rotationOffset;
 		followInfo.lookAtTarget = lookAtTarget;
-		followInfo.offsetType = offsetLocal ? OffsetSpaceType.Local : OffsetSpaceType.Global;
+		followInfo.offsetType = offsetLocal ? OffsetSpaceType.Local : OffsetSpaceType.WORLD;
 		AddExtraAttachment(item, attachBoneNames, followInfo, true, isInstantiation, isAttachOnBone, extraNodeName);
 	}
 

@@ -63,3 +63,11 @@ namespace LuaFramework
         string[] GetAllDependencies(string assetBundleName);
     }
 }
+
+namespace LuaFramework
+{
+    /// <summary>
+    /// A camera callback with one argument (a preset's name, a position).
+    /// </summary>
+    public delegate void CameraActionHodler<T>(T arg);
+}

@@ -24,6 +24,7 @@ namespace DG.Tweening
         internal bool playing = true, started, backwards, autoKill = true;
         internal Ease ease = Ease.OutQuad;
         public TweenCallback onUpdate, onComplete, onStepComplete;
+        internal Action onStart;
         public bool active { get; internal set; } = true;
 
         internal abstract void Start();
@@ -32,7 +33,7 @@ namespace DG.Tweening
         internal void Step(float dt)
         {
             if (!active || !playing) return;
-            if (!started) { started = true; Start(); }
+            if (!started) { started = true; onStart?.Invoke(); Start(); }
             position += backwards ? -dt : dt;
             bool loopEnd = backwards ? position <= 0f : position >= duration;
             Render();
@@ -106,10 +107,24 @@ namespace DG.Tweening
         }
     }
 
+    public static class ShortcutExtensions
+    {
+        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
+        {
+            return DOTween.To(() => target.position, v => target.position = v, endValue, duration);
+        }
+        public static Tweener DORotate(this Transform target, Vector3 endValue, float duration)
+        {
+            Quaternion from = Quaternion.identity, to = Quaternion.Euler(endValue);
+            return DOTween.To(() => 0f, t => target.rotation = Quaternion.SlerpUnclamped(from, to, t), 1f, duration).OnStart(() => from = target.rotation);
+        }
+    }
+
     public static class TweenSettingsExtensions
     {
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onUpdate = action; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onComplete = action; return t; }
+        internal static T OnStart<T>(this T t, Action action) where T : Tween { t.onStart = action; return t; }
         public static T OnStepComplete<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onStepComplete = action; return t; }
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { if (t != null) t.ease = ease; return t; }
         public static T SetAutoKill<T>(this T t, bool autoKill = true) where T : Tween { if (t != null) t.autoKill = autoKill; return t; }
@@ -123,7 +138,9 @@ namespace DG.Tweening
             if (complete) { t.position = t.duration; t.Render(); t.onComplete?.Invoke(); }
             t.Remove();
         }
-        public static T Play<T>(this T t) where T : Tween { if (t != null) t.playing = true; return t; }
+        public static T Play<T>(this T t) where T : Tween { if (t != null) { t.playing = true; t.backwards = false; } return t; }
+        /// <summary>Plays the tween back toward its start.</summary>
+        public static void PlayBackwards(this Tween t) { if (t != null && t.active) { t.playing = true; t.backwards = true; } }
         public static T Pause<T>(this T t) where T : Tween { if (t != null) t.playing = false; return t; }
         public static void Goto(this Tween t, float to, bool andPlay = false)
         {

@@ -305,6 +305,37 @@ namespace FairyGUI
         public static Stage inst { get { return _inst ?? (_inst = new Stage()); } }
         public float stageWidth { get { return Screen.width; } }
         public float stageHeight { get { return Screen.height; } }
+
+        /// <summary>Whether the mouse (or first touch) is over a visible UI object.</summary>
+        public static bool isTouchOnUI
+        {
+            get
+            {
+                Vector2 p = Input.touchCount > 0 ? Input.GetTouch(0).position : (Vector2)Input.mousePosition;
+                return inst.HitTest(new Vector2(p.x, inst.stageHeight - p.y), true) != inst;
+            }
+        }
+
+        /// <summary>The display object of the topmost visible GObject under the point (stage coordinates, y down), or the stage itself.</summary>
+        public DisplayObject HitTest(Vector2 stagePoint, bool forTouch)
+        {
+            GObject hit = Hit(GRoot.inst, Vector2.zero, stagePoint);
+            return hit != null ? hit.displayObject : this;
+        }
+
+        static GObject Hit(GComponent c, Vector2 origin, Vector2 p)
+        {
+            GObject[] children = c.GetChildren();
+            for (int i = children.Length - 1; i >= 0; i--)
+            {
+                GObject o = children[i];
+                if (!o.visible) continue;
+                Vector2 at = origin + o.xy;
+                if (o is GComponent sub) { GObject inner = Hit(sub, at, p); if (inner != null) return inner; }
+                if (new Rect(at.x, at.y, o.width, o.height).Contains(p)) return o;
+            }
+            return null;
+        }
     }
 }
 

@@ -17,6 +17,8 @@ namespace FairyGUI
         public string name { get; set; } = "";
         public object data { get; set; }
         public GComponent parent { get; internal set; }
+        DisplayObject _displayObject;
+        public DisplayObject displayObject { get { return _displayObject ?? (_displayObject = new DisplayObject { name = name }); } }
         public virtual float x { get { return _x; } set { _x = value; } }
         public virtual float y { get { return _y; } set { _y = value; } }
         public Vector2 xy { get { return new Vector2(x, y); } set { x = value.x; y = value.y; } }

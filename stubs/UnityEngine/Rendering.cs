@@ -77,16 +77,42 @@ namespace UnityEngine
 
     public class Shader : Object
     {
+        static readonly List<string> ids = new List<string>();
         /// <summary>A shader by name (the engine compiles them into the build; here any name is found).</summary>
         public static Shader Find(string name) { return new Shader { name = name }; }
+        public static int PropertyToID(string name) { lock (ids) { int i = ids.IndexOf(name); if (i < 0) { ids.Add(name); i = ids.Count - 1; } return i; } }
+        public bool isSupported { get { return true; } }
     }
 
+    /// <summary>A shader with its property values (kept; nothing is drawn).</summary>
     public class Material : Object
     {
+        readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
-        public Material(Material source) { shader = source.shader; color = source.color; name = source.name; }
+        public Material(Material source) { shader = source.shader; name = source.name; values = new Dictionary<string, object>(source.values); }
         public Shader shader { get; set; }
-        public Color color { get; set; } = Color.white;
+        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        static string Key(int id) { return "#" + id; }
+        public void SetColor(string name, Color value) { values[name] = value; }
+        public void SetColor(int id, Color value) { values[Key(id)] = value; }
+        public Color GetColor(string name) { return values.TryGetValue(name, out object v) ? (Color)v : Color.white; }
+        public Color GetColor(int id) { return GetColor(Key(id)); }
+        public void SetVector(string name, Vector4 value) { values[name] = value; }
+        public void SetVector(int id, Vector4 value) { values[Key(id)] = value; }
+        public Vector4 GetVector(int id) { return values.TryGetValue(Key(id), out object v) ? (Vector4)v : Vector4.zero; }
+        public void SetFloat(string name, float value) { values[name] = value; }
+        public void SetFloat(int id, float value) { values[Key(id)] = value; }
+        public float GetFloat(int id) { return values.TryGetValue(Key(id), out object v) ? (float)v : 0f; }
+        public void SetTexture(string name, Texture value) { values[name] = value; }
+        public void SetTexture(int id, Texture value) { values[Key(id)] = value; }
+        public Texture GetTexture(string name) { return values.TryGetValue(name, out object v) ? (Texture)v : null; }
+        public Texture GetTexture(int id) { return GetTexture(Key(id)); }
+    }
+
+    public class Skybox : Behaviour
+    {
+        public Material material { get; set; }
     }
 
     public class Texture : Object
@@ -96,7 +122,7 @@ namespace UnityEngine
     }
 
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, Default = 7 }
+    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, RGB565 = 4, Default = 7 }
     public enum FilterMode { Point, Bilinear, Trilinear }
 
     public class Texture2D : Texture
@@ -159,6 +185,8 @@ namespace UnityEngine
         public FilterMode filterMode { get; set; }
         public int anisoLevel { get; set; }
         public bool useMipMap { get; set; }
+        public bool released { get; private set; }
+        public void Release() { released = true; }
         public static RenderTexture active { get; set; }
     }
 
