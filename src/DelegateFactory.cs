@@ -40,6 +40,7 @@ public static partial class DelegateFactory
         Add<System.Action<UnityEngine.Vector3, float, bool>>();
         Add<System.Func<string, bool>>();
         Add<DG.Tweening.TweenCallback>();
+        Add<System.Func<UnityEngine.Vector2, UnityEngine.Matrix4x4>>();
         Add<LuaFramework.CameraActionHodler<string>>();
         Add<LuaFramework.CameraActionHodler<UnityEngine.Vector3>>();
         Add<ThirdPersonUserControl.StopMove>();

@@ -78,8 +78,9 @@ namespace UnityEngine
     public class Shader : Object
     {
         static readonly List<string> ids = new List<string>();
-        /// <summary>A shader by name (the engine compiles them into the build; here any name is found).</summary>
-        public static Shader Find(string name) { return new Shader { name = name }; }
+        /// <summary>Shaders left out of the build (a host or test names them); every other name is found.</summary>
+        public static readonly HashSet<string> notIncluded = new HashSet<string>();
+        public static Shader Find(string name) { return string.IsNullOrEmpty(name) || notIncluded.Contains(name) ? null : new Shader { name = name }; }
         public static int PropertyToID(string name) { lock (ids) { int i = ids.IndexOf(name); if (i < 0) { ids.Add(name); i = ids.Count - 1; } return i; } }
         public bool isSupported { get { return true; } }
     }
@@ -175,6 +176,16 @@ namespace UnityEngine
         }
     }
 
+    public class Texture3D : Texture
+    {
+        Color[] pixels;
+        public Texture3D(int width, int height, int depth, TextureFormat format, bool mipmap) { this.width = width; this.height = height; this.depth = depth; pixels = new Color[width * height * depth]; }
+        public int depth { get; private set; }
+        public void SetPixels(Color[] colors) { pixels = (Color[])colors.Clone(); }
+        public Color[] GetPixels() { return (Color[])pixels.Clone(); }
+        public void Apply() { }
+    }
+
     public class RenderTexture : Texture
     {
         public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
@@ -225,4 +236,9 @@ namespace UnityEngine
     public class Canvas : Behaviour
     {
     }
+}
+
+namespace UnityEngine.Rendering
+{
+    public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
 }

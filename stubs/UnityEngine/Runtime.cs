@@ -133,10 +133,16 @@ namespace UnityEngine
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f) { }
     }
 
-    /// <summary>Immediate-mode GUI: nothing is drawn here.</summary>
+    /// <summary>Immediate-mode GUI (y grows downward): labels are kept by position, a button is clicked by a mouse press inside it.</summary>
     public static class GUI
     {
-        public static void Label(Rect position, string text) { }
+        public static readonly Dictionary<Rect, string> labels = new Dictionary<Rect, string>();
+        public static void Label(Rect position, string text) { labels[position] = text; }
+        public static bool Button(Rect position, string text)
+        {
+            Vector3 m = Input.mousePosition;
+            return Input.GetMouseButtonDown(0) && position.Contains(new Vector2(m.x, Screen.height - m.y));
+        }
     }
 
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }

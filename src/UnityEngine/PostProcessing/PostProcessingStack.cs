@@ -134,7 +134,7 @@ namespace UnityEngine.PostProcessing
         static Texture2D _whiteTexture;
         static Mesh _quad;
         /// <summary>How much the effects scale down their intermediate textures.</summary>
-        public static float compressRate = 1f;
+        public static int compressRate = 1;
         public static bool isLinearColorSpace { get { return false; } }
         public static bool supportsDX11 { get { return false; } }
         public static Texture2D whiteTexture { get { return _whiteTexture ?? (_whiteTexture = new Texture2D(1, 1)); } }
@@ -146,15 +146,41 @@ namespace UnityEngine.PostProcessing
     }
 
     /// <summary>
-    /// Applies its profile to its camera: each frame the enabled components get the frame (the
-    /// project's components are found through <see cref="components"/>).
+    /// Applies its profile to its camera's frame: when the profile's mobile bloom is on, its
+    /// component prepares the frame each time the camera renders (once a frame here).
     /// </summary>
     public class PostProcessingBehaviour : MonoBehaviour
     {
         public PostProcessingProfile profile;
         public Func<Vector2, Matrix4x4> jitteredMatrixFunc;
         public int temporalResets { get; private set; }
+        PostProcessingContext m_Context;
+        MobileBloomComponent m_MobileBloom;
+        RenderTexture m_Source, m_Destination;
+
         public void ResetTemporalEffects() { temporalResets++; }
+
+        void LateUpdate()
+        {
+            if (profile == null || !profile.mobileBloom.enabled) return;
+            if (m_Context == null)
+            {
+                m_Context = new PostProcessingContext { camera = GetComponent<Camera>(), materialFactory = new MaterialFactory(), renderTextureFactory = new RenderTextureFactory() };
+                m_MobileBloom = new MobileBloomComponent();
+                m_Source = new RenderTexture(m_Context.width, m_Context.height, 24);
+                m_Destination = new RenderTexture(m_Context.width, m_Context.height, 24);
+            }
+            m_Context.profile = profile;
+            m_MobileBloom.Init(m_Context, profile.mobileBloom);
+            if (m_MobileBloom.active) m_MobileBloom.Prepare(m_Source, m_Destination);
+        }
+
+        void OnDisable()
+        {
+            if (m_Context == null) return;
+            m_Context.materialFactory.Dispose();
+            m_Context.renderTextureFactory.Dispose();
+            m_Context = null;
+        }
     }
 }
-
