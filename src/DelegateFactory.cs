@@ -37,6 +37,8 @@ public static partial class DelegateFactory
         Add<System.Action>();
         Add<System.Action<string, string>>();
         Add<System.Action<int>>();
+        Add<System.Action<bool>>();
+        Add<System.Func<string, UnityEngine.Shader>>();
         Add<System.Action<UnityEngine.Vector3, float, bool>>();
         Add<System.Func<string, bool>>();
         Add<DG.Tweening.TweenCallback>();

@@ -21,14 +21,18 @@ public static class LuaBinder
         L.EndModule();
         DanceStageWrap.Register(L);
         FileUtilsWrap.Register(L);
+        GAvatarShowWrap.Register(L);
         ItemBaseVectorLineWrap.Register(L);
         LuaIKBehaviourWrap.Register(L);
         LuaWindowWrap.Register(L);
+        MeshCombinerWrap.Register(L);
         MorphClipWrap.Register(L);
+        ParticleManagerWrap.Register(L);
         PickPhotoTypeWrap.Register(L);
         PickPhotoUtilWrap.Register(L);
         PlatformStateWrap.Register(L);
         PlayMarkerDataWrap.Register(L);
+        PrefabLightmapDataWrap.Register(L);
         RecordSdkWrap.Register(L);
         ThirdPersonUserControlWrap.Register(L);
         TimeLineCtrlOptionWrap.Register(L);

@@ -23,12 +23,22 @@ namespace FairyGUI
 
     public class DisplayObject
     {
+        EventListener _onAddedToStage, _onRemovedFromStage;
         public string name { get; set; }
         public Container parent { get; internal set; }
         public GameObject gameObject { get; protected set; }
         public bool visible { get; set; } = true;
         public bool touchable { get; set; } = true;
         public Vector2 size { get; set; }
+        public void SetSize(float w, float h) { size = new Vector2(w, h); }
+        /// <summary>The GObject this display object belongs to (a graph for a native object).</summary>
+        public GObject gOwner { get; internal set; }
+        public Stage stage { get { return gOwner != null && gOwner.onStage ? Stage.inst : null; } }
+        public EventListener onAddedToStage { get { return _onAddedToStage ?? (_onAddedToStage = new EventListener(this, "onAddedToStage")); } }
+        public EventListener onRemovedFromStage { get { return _onRemovedFromStage ?? (_onRemovedFromStage = new EventListener(this, "onRemovedFromStage")); } }
+        internal void StageChanged(bool added) { if (added) _onAddedToStage?.Call(); else _onRemovedFromStage?.Call(); }
+        /// <summary>A rect of this object's space in the target's space (no transforms here: the same rect).</summary>
+        public Rect TransformRect(Rect rect, DisplayObject targetSpace) { return rect; }
         public virtual void Update(UpdateContext context) { }
         public virtual void Dispose() { }
     }
@@ -49,6 +59,7 @@ namespace FairyGUI
         public Image() { }
         public Image(NTexture texture) { this.texture = texture; }
         public NTexture texture { get; set; }
+        public string shader { get; set; } = "FairyGUI/Image";
         public Color color { get; set; } = Color.white;
         public bool touchDisabled { get; set; }
         public FlipType flip { get; set; }
@@ -60,7 +71,13 @@ namespace FairyGUI
         public bool scaleByTile { get; set; }
         public int tileGridIndice { get; set; }
         public void SetNativeSize() { size = texture != null ? new Vector2(texture.width, texture.height) : Vector2.zero; }
-        public void PrintTo(Mesh mesh, Rect localRect) { }
+        /// <summary>Writes the image's quad into the mesh: the rect's corners with UVs 0..1.</summary>
+        public void PrintTo(Mesh mesh, Rect localRect)
+        {
+            mesh.vertices = new[] { new Vector3(localRect.xMin, localRect.yMax), new Vector3(localRect.xMin, localRect.yMin), new Vector3(localRect.xMax, localRect.yMin), new Vector3(localRect.xMax, localRect.yMax) };
+            mesh.uv = new[] { new Vector2(0, 0), new Vector2(0, 1), new Vector2(1, 1), new Vector2(1, 0) };
+            mesh.triangles = new[] { 0, 1, 2, 2, 3, 0 };
+        }
     }
 
     public enum PlayState { Reached, Playing }
@@ -144,10 +161,23 @@ namespace FairyGUI
         public GameObject wrapTarget { get; private set; }
     }
 
+    /// <summary>A graph; a native display object set on it is on the stage while the graph is.</summary>
     public class GGraph : GObject
     {
         public DisplayObject nativeObject { get; private set; }
-        public void SetNativeObject(DisplayObject obj) { nativeObject = obj; }
+        public void SetNativeObject(DisplayObject obj)
+        {
+            if (nativeObject != null && onStage) nativeObject.StageChanged(false);
+            nativeObject = obj;
+            if (obj == null) return;
+            obj.gOwner = this;
+            if (onStage) obj.StageChanged(true);
+        }
+        internal override void StageChanged(bool added)
+        {
+            base.StageChanged(added);
+            if (nativeObject != null) nativeObject.StageChanged(added);
+        }
     }
 
     public class GList : GComponent
@@ -169,7 +199,10 @@ namespace FairyGUI
     public class GLoader : GObject
     {
         string _url;
-        public NTexture texture { get; private set; }
+        readonly Image _image = new Image();
+        public NTexture texture { get { return _image.texture; } private set { _image.texture = value; } }
+        /// <summary>The image that shows the loaded texture.</summary>
+        public Image image { get { return _image; } }
         public string url
         {
             get { return _url; }
@@ -341,6 +374,19 @@ namespace FairyGUI
 
 namespace FairyGUI.Utils
 {
+    public static class ToolSet
+    {
+        /// <summary>Maps the UVs' bounds onto min..max on each axis.</summary>
+        public static void uvLerp(Vector2[] uvSrc, Vector2[] uvDest, float min, float max)
+        {
+            if (uvSrc.Length == 0) return;
+            float uMin = float.MaxValue, vMin = float.MaxValue, uMax = float.MinValue, vMax = float.MinValue;
+            foreach (Vector2 v in uvSrc) { uMin = Mathf.Min(uMin, v.x); uMax = Mathf.Max(uMax, v.x); vMin = Mathf.Min(vMin, v.y); vMax = Mathf.Max(vMax, v.y); }
+            for (int i = 0; i < uvSrc.Length; i++)
+                uvDest[i] = new Vector2(Mathf.Lerp(min, max, uMax > uMin ? (uvSrc[i].x - uMin) / (uMax - uMin) : 0f), Mathf.Lerp(min, max, vMax > vMin ? (uvSrc[i].y - vMin) / (vMax - vMin) : 0f));
+        }
+    }
+
     /// <summary>A component's XML description (components are not read from packages here).</summary>
     public class XML
     {

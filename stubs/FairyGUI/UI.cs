@@ -18,7 +18,7 @@ namespace FairyGUI
         public object data { get; set; }
         public GComponent parent { get; internal set; }
         DisplayObject _displayObject;
-        public DisplayObject displayObject { get { return _displayObject ?? (_displayObject = new DisplayObject { name = name }); } }
+        public DisplayObject displayObject { get { return _displayObject ?? (_displayObject = new DisplayObject { name = name, gOwner = this }); } }
         public virtual float x { get { return _x; } set { _x = value; } }
         public virtual float y { get { return _y; } set { _y = value; } }
         public Vector2 xy { get { return new Vector2(x, y); } set { x = value.x; y = value.y; } }
@@ -165,6 +165,8 @@ namespace FairyGUI
     {
         static GRoot _inst;
         public static float contentScaleFactor { get; private set; } = 1f;
+        /// <summary>A point of the root in stage pixels.</summary>
+        public Vector2 LocalToGlobal(Vector2 pt) { return pt * contentScaleFactor; }
         /// <summary>Scales the design resolution to the screen (by height, as FairyGUI's default match mode).</summary>
         public void SetContentScaleFactor(int designWidth, int designHeight) { contentScaleFactor = (float)Screen.height / designHeight; }
         public static GRoot inst { get { return _inst ?? (_inst = new GRoot()); } }

@@ -148,8 +148,22 @@ namespace UnityEngine
         public virtual void OnStateMachineExit(Animator animator, int stateMachinePathHash, Experimental.Director.AnimatorControllerPlayable controller) { }
     }
 
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class RangeAttribute : PropertyAttribute
+    {
+        public readonly float min, max;
+        public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+    }
+
     public class ParticleSystem : Component
     {
+        public struct EmissionModule
+        {
+            internal ParticleSystem system;
+            public bool enabled { get { return system.emitting; } set { system.emitting = value; } }
+        }
+        internal bool emitting = true;
+        public EmissionModule emission { get { return new EmissionModule { system = this }; } }
         public bool isPlaying { get; private set; }
         public bool isPaused { get; private set; }
         public float time { get; set; }

@@ -14,6 +14,7 @@ namespace UnityEngine
         public int cullingMask { get; set; } = -1;
         public float depth { get; set; }
         public Color backgroundColor { get; set; }
+        public bool allowHDR { get; set; }
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float nearClipPlane { get; set; } = 0.3f;
@@ -136,6 +137,24 @@ namespace UnityEngine
         /// <summary>Reads from the active render texture; nothing is rendered here, so the pixels stay as they are.</summary>
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void Apply() { }
+        /// <summary>Packs the textures into this one, side by side in a row (padding between), and gives each one's rect in 0..1 units.</summary>
+        public Rect[] PackTextures(Texture2D[] textures, int padding, int maximumAtlasSize = 2048)
+        {
+            int w = 0, h = 0;
+            foreach (Texture2D t in textures) { w += t.width + padding; h = System.Math.Max(h, t.height); }
+            w = System.Math.Max(w - padding, 1); h = System.Math.Max(h, 1);
+            width = w; height = h; pixels = new Color[w * h];
+            Rect[] r = new Rect[textures.Length];
+            int x = 0;
+            for (int i = 0; i < textures.Length; i++)
+            {
+                Texture2D t = textures[i];
+                for (int yy = 0; yy < t.height; yy++) for (int xx = 0; xx < t.width; xx++) SetPixel(x + xx, yy, t.GetPixel(xx, yy));
+                r[i] = new Rect((float)x / w, 0, (float)t.width / w, (float)t.height / h);
+                x += t.width + padding;
+            }
+            return r;
+        }
         /// <summary>A PNG file of the texture (its pixels as stored, RGBA, no filtering).</summary>
         public byte[] EncodeToPNG()
         {
@@ -201,14 +220,143 @@ namespace UnityEngine
         public static RenderTexture active { get; set; }
     }
 
-    public class Mesh : Object
+    public struct BoneWeight
     {
+        public int boneIndex0, boneIndex1, boneIndex2, boneIndex3;
+        public float weight0, weight1, weight2, weight3;
     }
 
+    public struct CombineInstance
+    {
+        public Mesh mesh { get; set; }
+        public int subMeshIndex { get; set; }
+        public Matrix4x4 transform { get; set; }
+    }
+
+    /// <summary>Vertex data, submesh triangles and blend shapes, as the engine keeps them.</summary>
+    public class Mesh : Object
+    {
+        class BlendShape { public string name; public List<float> weights = new List<float>(); public List<Vector3[][]> frames = new List<Vector3[][]>(); }
+
+        List<int[]> submeshes = new List<int[]> { new int[0] };
+        readonly List<BlendShape> shapes = new List<BlendShape>();
+        Vector3[] _vertices = new Vector3[0];
+
+        public Vector3[] vertices { get { return (Vector3[])_vertices.Clone(); } set { _vertices = (Vector3[])value.Clone(); } }
+        public Vector3[] normals { get; set; } = new Vector3[0];
+        public Vector2[] uv { get; set; } = new Vector2[0];
+        public Vector2[] uv2 { get; set; } = new Vector2[0];
+        public Color[] colors { get; set; } = new Color[0];
+        public BoneWeight[] boneWeights { get; set; } = new BoneWeight[0];
+        public Matrix4x4[] bindposes { get; set; } = new Matrix4x4[0];
+        public int vertexCount { get { return _vertices.Length; } }
+        public int subMeshCount { get { return submeshes.Count; } set { while (submeshes.Count < value) submeshes.Add(new int[0]); if (submeshes.Count > value) submeshes.RemoveRange(value, submeshes.Count - value); } }
+        public int[] triangles { get { List<int> all = new List<int>(); foreach (int[] t in submeshes) all.AddRange(t); return all.ToArray(); } set { submeshes = new List<int[]> { (int[])value.Clone() }; } }
+        public int[] GetTriangles(int submesh) { return (int[])submeshes[submesh].Clone(); }
+        public void SetTriangles(int[] tris, int submesh) { subMeshCount = System.Math.Max(subMeshCount, submesh + 1); submeshes[submesh] = (int[])tris.Clone(); }
+        public void RecalculateBounds() { }
+        public void RecalculateNormals() { }
+        public void Clear() { _vertices = new Vector3[0]; uv = uv2 = new Vector2[0]; submeshes = new List<int[]> { new int[0] }; shapes.Clear(); }
+
+        public int blendShapeCount { get { return shapes.Count; } }
+        public string GetBlendShapeName(int shapeIndex) { return shapes[shapeIndex].name; }
+        public int GetBlendShapeIndex(string name) { return shapes.FindIndex(b => b.name == name); }
+        public int GetBlendShapeFrameCount(int shapeIndex) { return shapes[shapeIndex].frames.Count; }
+        public float GetBlendShapeFrameWeight(int shapeIndex, int frameIndex) { return shapes[shapeIndex].weights[frameIndex]; }
+        public void GetBlendShapeFrameVertices(int shapeIndex, int frameIndex, Vector3[] deltaVertices, Vector3[] deltaNormals, Vector3[] deltaTangents)
+        {
+            Vector3[][] f = shapes[shapeIndex].frames[frameIndex];
+            if (deltaVertices != null) f[0].CopyTo(deltaVertices, 0);
+            if (deltaNormals != null) f[1].CopyTo(deltaNormals, 0);
+            if (deltaTangents != null) f[2].CopyTo(deltaTangents, 0);
+        }
+        public void AddBlendShapeFrame(string shapeName, float frameWeight, Vector3[] deltaVertices, Vector3[] deltaNormals, Vector3[] deltaTangents)
+        {
+            if (deltaVertices.Length != vertexCount) throw new System.ArgumentException("Mesh.AddBlendShapeFrame: wrong length of deltaVertices array!");
+            BlendShape b = shapes.Find(x => x.name == shapeName);
+            if (b == null) { b = new BlendShape { name = shapeName }; shapes.Add(b); }
+            Vector3[] zero = new Vector3[vertexCount];
+            b.weights.Add(frameWeight);
+            b.frames.Add(new[] { (Vector3[])deltaVertices.Clone(), (Vector3[])(deltaNormals ?? zero).Clone(), (Vector3[])(deltaTangents ?? zero).Clone() });
+        }
+        public void ClearBlendShapes() { shapes.Clear(); }
+
+        /// <summary>Appends the instances' vertices and makes each instance's submesh a submesh of this mesh (one when merged).</summary>
+        public void CombineMeshes(CombineInstance[] combine) { CombineMeshes(combine, true, true); }
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { CombineMeshes(combine, mergeSubMeshes, true); }
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
+        {
+            List<Vector3> v = new List<Vector3>(); List<Vector2> t1 = new List<Vector2>(), t2 = new List<Vector2>();
+            List<BoneWeight> w = new List<BoneWeight>(); List<int[]> subs = new List<int[]>();
+            foreach (CombineInstance ci in combine)
+            {
+                if (ci.mesh == null) continue;
+                int offset = v.Count;
+                Matrix4x4 m = ci.transform;
+                foreach (Vector3 p in ci.mesh._vertices) v.Add(useMatrices && IsSet(m) ? m.MultiplyPoint3x4(p) : p);
+                t1.AddRange(Fill(ci.mesh.uv, ci.mesh.vertexCount)); t2.AddRange(Fill(ci.mesh.uv2, ci.mesh.vertexCount));
+                if (ci.mesh.boneWeights.Length == ci.mesh.vertexCount) w.AddRange(ci.mesh.boneWeights);
+                int[] tris = ci.mesh.GetTriangles(ci.subMeshIndex);
+                for (int i = 0; i < tris.Length; i++) tris[i] += offset;
+                subs.Add(tris);
+            }
+            _vertices = v.ToArray(); uv = t1.ToArray(); uv2 = t2.ToArray(); boneWeights = w.Count == v.Count ? w.ToArray() : new BoneWeight[0];
+            if (mergeSubMeshes) { List<int> all = new List<int>(); foreach (int[] t in subs) all.AddRange(t); submeshes = new List<int[]> { all.ToArray() }; }
+            else submeshes = subs.Count > 0 ? subs : new List<int[]> { new int[0] };
+        }
+        static bool IsSet(Matrix4x4 m) { return m[3, 3] != 0f; }
+        static Vector2[] Fill(Vector2[] a, int n) { if (a.Length == n) return a; Vector2[] r = new Vector2[n]; System.Array.Copy(a, r, System.Math.Min(a.Length, n)); return r; }
+    }
+
+    public class MeshFilter : Component
+    {
+        public Mesh mesh { get; set; }
+        public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
+    }
+
+    /// <summary>A renderer's materials: reading material(s) hands out this renderer's own instances, as the engine does.</summary>
     public class Renderer : Component
     {
+        Material[] shared = new Material[0];
+        bool instanced;
         public bool enabled { get; set; } = true;
-        public Material material { get; set; }
+        public Material sharedMaterial { get { return shared.Length > 0 ? shared[0] : null; } set { shared = new[] { value }; instanced = false; } }
+        public Material[] sharedMaterials { get { return (Material[])shared.Clone(); } set { shared = (Material[])value.Clone(); instanced = false; } }
+        public Material material { get { return materials.Length > 0 ? materials[0] : null; } set { sharedMaterial = value; instanced = true; } }
+        public Material[] materials
+        {
+            get
+            {
+                if (!instanced) { for (int i = 0; i < shared.Length; i++) if (shared[i] != null) shared[i] = new Material(shared[i]) { name = shared[i].name + " (Instance)" }; instanced = true; }
+                return (Material[])shared.Clone();
+            }
+            set { shared = (Material[])value.Clone(); instanced = true; }
+        }
+        public int lightmapIndex { get; set; } = -1;
+        public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1, 1, 0, 0);
+        public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
+        public bool receiveShadows { get; set; } = true;
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public enum LightmapsMode { NonDirectional = 0, CombinedDirectional = 1 }
+
+    public class LightmapData
+    {
+        public Texture2D lightmapColor { get; set; }
+        public Texture2D lightmapDir { get; set; }
+    }
+
+    public static class LightmapSettings
+    {
+        public static LightmapData[] lightmaps { get; set; } = new LightmapData[0];
+        public static LightmapsMode lightmapsMode { get; set; } = LightmapsMode.NonDirectional;
+    }
+
+    public static class GL
+    {
+        public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor) { }
     }
 
     /// <summary>A line through its positions (kept; nothing is drawn).</summary>
@@ -224,9 +372,12 @@ namespace UnityEngine
         public Vector3 GetPosition(int index) { return positions[index]; }
     }
 
-    /// <summary>A skinned mesh: its blend-shape weights are kept.</summary>
+    /// <summary>A skinned mesh: its mesh, bones and blend-shape weights are kept.</summary>
     public class SkinnedMeshRenderer : Renderer
     {
+        public Mesh sharedMesh { get; set; }
+        public Transform[] bones { get; set; } = new Transform[0];
+        public Transform rootBone { get; set; }
         readonly Dictionary<int, float> weights = new Dictionary<int, float>();
         public void SetBlendShapeWeight(int index, float value) { weights[index] = value; }
         public float GetBlendShapeWeight(int index) { return weights.TryGetValue(index, out float w) ? w : 0f; }
