@@ -184,10 +184,24 @@ namespace UnityEngine
         {
             if (type == typeof(Transform)) return _transform;
             Component c = (Component)Activator.CreateInstance(type, true);
+            Serialized(c);
             c.Attach(this);
             components.Add(c);
             if (c is Behaviour b && activeInHierarchy) b.Activate();
             return c;
+        }
+
+        // As the engine's serializer does, serialized fields of [Serializable] classes, arrays and lists start non-null.
+        static void Serialized(object o)
+        {
+            foreach (System.Reflection.FieldInfo f in o.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                Type t = f.FieldType;
+                if (f.GetValue(o) != null || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || typeof(Object).IsAssignableFrom(t)) continue;
+                if (t.IsArray) f.SetValue(o, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(o, Activator.CreateInstance(t));
+                else if (t.IsClass && t.IsSerializable && t != typeof(string) && !typeof(Delegate).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null) f.SetValue(o, Activator.CreateInstance(t));
+            }
         }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
