@@ -13,8 +13,8 @@ public static class Program
         LuaManager.luaPath = Path.GetFullPath(args.Length > 0 ? args[0] : "host/lua");
         Resources.folder = Path.Combine(AppContext.BaseDirectory, "Resources");
         int frames = args.Length > 1 ? int.Parse(args[1]) : 1;
-        // The scene: its main camera, then the start object.
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        // The scene: its main camera, with the animation that plays the camera presets' clips, then the start object.
+        new GameObject("Main Camera", typeof(Camera), typeof(Animation), typeof(CameraAnimationEventReciver)) { tag = "MainCamera" };
         new GameObject("AppMain").AddComponent<AppMain>();
         Engine.Run(frames);
         return 0;

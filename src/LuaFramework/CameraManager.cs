@@ -399,7 +399,8 @@ namespace LuaFramework
         private void _playClip(string clipName, ClipType clipType)
         {
             // 动画播放前一定要先设置好相机位置 且获取当前的动画状态机
-            _currentConfig.copyDataToCamera(_camera);
+            if (_currentConfig != null)
+                _currentConfig.copyDataToCamera(_camera);
             // 检查clipName
             if (!string.IsNullOrEmpty(clipName) && _animation.GetClip(clipName) != null)
             {
@@ -496,7 +497,10 @@ namespace LuaFramework
         // 重置图像效果
         private void _resetImageEffect()
         {
-            _currentConfig.resetImageEffect();
+            // The preset keeps its imageEffect so that entering it again applies the profile again.
+            UnityEngine.PostProcessing.PostProcessingBehaviour postProcessing = _camera.GetComponent<UnityEngine.PostProcessing.PostProcessingBehaviour>();
+            if (postProcessing != null)
+                postProcessing.enabled = false;
         }
         #region 镜头移动
 

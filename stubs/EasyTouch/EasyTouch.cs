@@ -170,6 +170,16 @@ namespace HedgehogTeam.EasyTouch
 
         static EasyTouch Instance { get { if (instance == null) new GameObject("EasyTouch").AddComponent<EasyTouch>(); return instance; } }
 
+        // A fresh world (Engine.Reset) drops the listeners of the old one.
+        static EasyTouch()
+        {
+            Engine.OnReset += () =>
+            {
+                foreach (System.Reflection.FieldInfo f in typeof(EasyTouch).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic))
+                    if (typeof(System.Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(null, null);
+            };
+        }
+
         void Awake() { instance = this; }
         void Start() { On_EasyTouchIsReady?.Invoke(); }
 

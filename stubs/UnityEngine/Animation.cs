@@ -82,9 +82,17 @@ namespace UnityEngine
         }
     }
 
+    public class AnimationEvent
+    {
+        public string functionName { get; set; }
+        public float time { get; set; }
+    }
+
     public class AnimationClip : Object
     {
+        internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
         public float length { get; set; }
+        public void AddEvent(AnimationEvent evt) { events.Add(evt); }
     }
 
     public class AnimationState
@@ -121,11 +129,15 @@ namespace UnityEngine
         public void Sample() { }
         internal override void EngineUpdate()
         {
-            foreach (AnimationState s in states.Values)
+            foreach (AnimationState s in new List<AnimationState>(states.Values))
             {
                 if (!s.enabled) continue;
+                float from = s.time;
                 s.time += Time.deltaTime * s.speed;
                 if (s.time >= s.clip.length) { s.time = s.clip.length; s.enabled = false; }
+                // Events whose time was passed this frame are sent to the object's scripts by name.
+                foreach (AnimationEvent e in s.clip.events.ToArray())
+                    if (e.time > from && e.time <= s.time || from == 0f && e.time == 0f) gameObject.SendMessage(e.functionName);
             }
         }
     }

@@ -1,0 +1,136 @@
+using System.Collections.Generic;
+using FairyGUI;
+using LuaFramework;
+using UnityEngine;
+using UnityEngine.PostProcessing;
+using Xunit;
+
+public class CameraTests
+{
+    const string Lua = @"
+        ends = {}
+        function Main() end
+        function setup(cm, prefab)
+            cm:initCameraConfig(prefab)
+            cm:addEnterEndEvent(function(id) ends[#ends + 1] = 'enter' .. id end)
+            onLeave = function(id) ends[#ends + 1] = 'leave' .. id end
+            cm:addLeaveEndEvent(onLeave)
+            cm:addPlayEndEvent(function() ends[#ends + 1] = 'play' end)
+        end";
+
+    static AnimationClip Clip(string name, float length, string evt)
+    {
+        AnimationClip clip = new AnimationClip { name = name, length = length };
+        if (evt != null) clip.AddEvent(new AnimationEvent { functionName = evt, time = length });
+        return clip;
+    }
+
+    static (LuaInterface.LuaState, CameraManager, Camera) Start()
+    {
+        LuaInterface.LuaState lua = LuaStart.Run(Lua);
+        Camera camera = Camera.main;
+        Animation animation = camera.GetComponent<Animation>();
+        animation.AddClip(Clip("in", 0.5f, "_enterEnd"), "in");
+        animation.AddClip(Clip("out", 0.5f, "_leaveEnd"), "out");
+        animation.AddClip(Clip("wave", 0.2f, "_playEnd"), "wave");
+        GameObject prefab = new GameObject("presets");
+        CameraConfigTable table = prefab.AddComponent<CameraConfigTable>();
+        table.configlist.Add(new CameraConfigTable.CameraConfig { id = 1, name = "stage", position = new Vector3(0, 10, 60), rotation = new Vector3(10, 180, 0), fov = 50, cullingMask = 7, enterClipName = "in", leaveClipName = "out", imageEffect = true, imageEffectProfile = ScriptableObject.CreateInstance<PostProcessingProfile>(), moveOpen = true });
+        CameraManager cm = LuaHelperEx.GetCameraManager();
+        lua.GetFunction("setup").Call(cm, prefab);
+        return (lua, cm, camera);
+    }
+
+    [Fact]
+    public void PresetsFromLuaEnterLeaveAndPlayTheirClips()
+    {
+        var (lua, cm, camera) = Start();
+        float fov = camera.fieldOfView;
+        LuaInterface.LuaFunction run = lua.DoString("return function(cm, f, ...) cm[f](cm, ...) end")[0] as LuaInterface.LuaFunction;
+
+        run.Call(cm, "leave");
+        Assert.Equal("leave-1", lua.Eval("return table.concat(ends, ',')"));
+
+        run.Call(cm, "enter", "stage");
+        Assert.Equal(new Vector3(0, 10, 60), camera.transform.position);
+        Assert.Equal(50f, camera.fieldOfView);
+        Assert.Equal(7, camera.cullingMask);
+        PostProcessingBehaviour post = camera.GetComponent<PostProcessingBehaviour>();
+        Assert.True(post.enabled);
+        Engine.Run(40);
+        run.Call(cm, "playClip", "wave");
+        Engine.Run(20);
+        run.Call(cm, "leave");
+        Engine.Run(40);
+        Assert.False(post.enabled);
+        Assert.Equal(fov, camera.fieldOfView);
+        Assert.Equal("leave-1,enter1,play,leave1", lua.Eval("return table.concat(ends, ',')"));
+
+        run.Call(cm, "removeLeaveEndEvent", lua.GetFunction("onLeave"));
+        run.Call(cm, "enter", 1, false);
+        Assert.True(post.enabled);
+        run.Call(cm, "leave", true);
+        Assert.Equal("leave-1,enter1,play,leave1,enter1", lua.Eval("return table.concat(ends, ',')"));
+    }
+
+    [Fact]
+    public void TheJoystickMovesTheCameraWhileDragged()
+    {
+        var (lua, cm, camera) = Start();
+        cm.enter(1, false);
+        GComponent pad = new GComponent();
+        pad.SetSize(100, 100);
+        JoystickModule joystick = new JoystickModule(pad);
+        cm.activeJoystick();
+        cm.setJoystick(joystick, 10f);
+        Vector3 at = camera.transform.position;
+        Input.mousePosition = new Vector3(50, Screen.height - 50);
+        Input.SetMouseButton(0, true);
+        Engine.Step();
+        Input.mousePosition = new Vector3(100, Screen.height - 50);
+        Engine.Run(10);
+        Assert.Equal(1f, InputManager.GetAxis("Horizontal"));
+        Vector3 moved = camera.transform.position;
+        Assert.NotEqual(at.x, moved.x);
+        Assert.Equal(at.y, moved.y, 3);
+        Input.SetMouseButton(0, false);
+        Engine.Step();
+        Assert.Equal(0f, InputManager.GetAxis("Horizontal"));
+        Engine.Run(40);
+        moved = camera.transform.position;
+        Engine.Run(10);
+        Assert.Equal(moved, camera.transform.position);
+    }
+}
+
+public class EasyTouchTests
+{
+    [Fact]
+    public void LuaSetsEasyTouchAndSubscribesToItsEvents()
+    {
+        LuaInterface.LuaState lua = LuaStart.Run(@"
+            local EasyTouch = HedgehogTeam.EasyTouch.EasyTouch
+            taps = ''
+            function Main()
+                EasyTouch.SetStationaryTolerance(20)
+                tolerance = EasyTouch.GetStationaryTolerance()
+                mine = function(g) taps = taps .. 'a' end
+                EasyTouch.On_SimpleTap = EasyTouch.On_SimpleTap + mine
+                EasyTouch.On_SimpleTap = EasyTouch.On_SimpleTap + function(g) taps = taps .. 'b' end
+            end
+            function off() EasyTouch.On_SimpleTap = EasyTouch.On_SimpleTap - mine end");
+        Assert.Equal(20.0, lua.Eval("return tolerance"));
+        void Tap()
+        {
+            Input.mousePosition = new Vector3(10, 10);
+            Input.SetMouseButton(0, true); Engine.Step();
+            Input.SetMouseButton(0, false); Engine.Step();
+            Engine.Run(30);
+        }
+        Tap();
+        Assert.Equal("ab", lua.Eval("return taps"));
+        lua.GetFunction("off").Call();
+        Tap();
+        Assert.Equal("abb", lua.Eval("return taps"));
+    }
+}
