@@ -13,7 +13,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public RequireComponent(Type type) { }
+        public Type m_Type0;
+        public RequireComponent(Type type) { m_Type0 = type; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]

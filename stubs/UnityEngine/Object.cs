@@ -183,6 +183,9 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             if (type == typeof(Transform)) return _transform;
+            // Required components are added first, as the engine does.
+            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
             Component c = (Component)Activator.CreateInstance(type, true);
             Serialized(c);
             c.Attach(this);

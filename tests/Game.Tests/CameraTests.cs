@@ -16,6 +16,12 @@ public class CameraTests
             onLeave = function(id) ends[#ends + 1] = 'leave' .. id end
             cm:addLeaveEndEvent(onLeave)
             cm:addPlayEndEvent(function() ends[#ends + 1] = 'play' end)
+        end
+        function navigate(cm)
+            cm.onTouchObjectStart = function(name) return name == 'cube' end
+            cm.onTouchObject = function(name) touched = name end
+            cm.onBackMove = function() back = true end
+            cm:activeMovable()
         end";
 
     static AnimationClip Clip(string name, float length, string evt)
@@ -35,7 +41,7 @@ public class CameraTests
         animation.AddClip(Clip("wave", 0.2f, "_playEnd"), "wave");
         GameObject prefab = new GameObject("presets");
         CameraConfigTable table = prefab.AddComponent<CameraConfigTable>();
-        table.configlist.Add(new CameraConfigTable.CameraConfig { id = 1, name = "stage", position = new Vector3(0, 10, 60), rotation = new Vector3(10, 180, 0), fov = 50, cullingMask = 7, enterClipName = "in", leaveClipName = "out", imageEffect = true, imageEffectProfile = ScriptableObject.CreateInstance<PostProcessingProfile>(), moveOpen = true });
+        table.configlist.Add(new CameraConfigTable.CameraConfig { id = 1, name = "stage", position = new Vector3(0, 10, 60), rotation = new Vector3(0, 180, 0), fov = 50, cullingMask = 7, enterClipName = "in", leaveClipName = "out", imageEffect = true, imageEffectProfile = ScriptableObject.CreateInstance<PostProcessingProfile>(), moveOpen = true });
         CameraManager cm = LuaHelperEx.GetCameraManager();
         lua.GetFunction("setup").Call(cm, prefab);
         return (lua, cm, camera);
@@ -71,6 +77,38 @@ public class CameraTests
         Assert.True(post.enabled);
         run.Call(cm, "leave", true);
         Assert.Equal("leave-1,enter1,play,leave1,enter1", lua.Eval("return table.concat(ends, ',')"));
+    }
+
+    static void Touch(Vector3 from, Vector3 to)
+    {
+        Input.mousePosition = from; Input.SetMouseButton(0, true); Engine.Step();
+        for (int i = 1; i <= 5; i++) { Input.mousePosition = Vector3.Lerp(from, to, i / 5f); Engine.Step(); }
+        Input.SetMouseButton(0, false); Engine.Step();
+        Engine.Run(90);
+    }
+
+    [Fact]
+    public void TouchesPanTheCameraFocusAnObjectAndGoBack()
+    {
+        var (lua, cm, camera) = Start();
+        cm.enter(1, false);
+        lua.GetFunction("navigate").Call(cm);
+        Assert.True(cm.moveable);
+        Vector3 center = new Vector3(Screen.width / 2, Screen.height / 2);
+        Touch(center, center + new Vector3(200, 0));
+        Assert.NotEqual(0f, camera.transform.position.x);
+        Assert.InRange(camera.transform.position.x, -27f * 1.25f, 23f * 1.25f);
+        Assert.Equal(10f, camera.transform.position.y, 3);
+
+        GameObject cube = new GameObject("cube", typeof(BoxCollider));
+        cube.GetComponent<BoxCollider>().size = new Vector3(2, 2, 1);
+        cube.transform.position = new Vector3(camera.transform.position.x, 10, 50);
+        Touch(center, center);
+        Assert.Equal("cube", lua.Eval("return touched"));
+        // The preset's zoomDValue, 30, is the percent of the way back from the object to the camera.
+        Assert.Equal(53f, camera.transform.position.z, 3);
+        Touch(new Vector3(5, 5), new Vector3(5, 5));
+        Assert.Equal(true, lua.Eval("return back"));
     }
 
     [Fact]
@@ -132,5 +170,61 @@ public class EasyTouchTests
         lua.GetFunction("off").Call();
         Tap();
         Assert.Equal("abb", lua.Eval("return taps"));
+    }
+}
+
+public class CameraRigTests
+{
+    static GameObject Root(GameObject rig, string name, params int[] masks)
+    {
+        GameObject root = new GameObject(name);
+        root.transform.parent = rig.transform;
+        foreach (int mask in masks)
+        {
+            GameObject c = new GameObject("cam", typeof(Camera));
+            c.transform.parent = root.transform;
+            c.GetComponent<Camera>().cullingMask = mask;
+        }
+        return root;
+    }
+
+    [Fact]
+    public void TheRigCrossFadesBetweenItsCameraSets()
+    {
+        LuaStart.Run("");
+        LayerMask.SetLayerName(8, "stage");
+        LayerMask.SetLayerName(9, "player");
+        LayerMask.SetLayerName(10, "crossFade");
+        GameObject rig = new GameObject("rig");
+        Root(rig, "cameras", 0, 0);
+        Root(rig, "camerasTo", 0, 0);
+        Root(rig, "camerasDefault", 256, 512);
+        Root(rig, "fadeMeshTo").AddComponent<MeshRenderer>().material = new Material(Shader.Find("Unlit/Texture"));
+        Root(rig, "fadeMeshFrom").AddComponent<MeshRenderer>().material = new Material(Shader.Find("Unlit/Texture"));
+        CameraMotion motion = rig.AddComponent<CameraMotion>();
+        System.Array changed = null;
+        motion.AddCameraChangeCallback(a => changed = a);
+        Engine.Step();
+        Camera from = motion.GetCamerasRootFrom().GetComponentInChildren<Camera>(true);
+        Assert.Equal(576, from.targetTexture.width);
+        motion.SetRatio(2f);
+        Assert.Equal(1152, from.targetTexture.width);
+        Assert.Equal(576, from.targetTexture.height);
+
+        motion.GetCamerasRootDefault().position = new Vector3(3, 0, 0);
+        rig.AddComponent<CrossFade>();
+        Engine.Step();
+        Assert.Equal(4, changed.Length);
+        Assert.Equal(new Vector3(3, 0, 0), motion.GetCamerasRootFrom().position);
+        Assert.Equal(2, motion.GetTargets(CameraMotion.TargetType.Player).Length);
+        Assert.Equal(2, motion.GetTargets(CameraMotion.TargetType.Stage).Length);
+        Assert.False(motion.GetTargets(CameraMotion.TargetType.Player)[0].gameObject.activeSelf);
+        Assert.Equal(0f, motion.fadeMeshTo.GetComponent<Renderer>().material.GetColor("_TintColor").a);
+        rig.GetComponent<CrossFade>().alphaFrom = 0.6f;
+        Assert.Equal(0.3f, motion.fadeMeshFrom.GetComponent<Renderer>().material.GetColor("_TintColor").a, 3);
+
+        motion.ShowPlayerCamera(true);
+        Assert.True(motion.GetTargets(CameraMotion.TargetType.Player)[0].gameObject.activeSelf);
+        Assert.Equal(256, motion.GetTargets(CameraMotion.TargetType.Stage)[0].GetComponent<Camera>().cullingMask);
     }
 }
