@@ -175,7 +175,7 @@ public class EasyTouchTests
 
 public class CameraRigTests
 {
-    static GameObject Root(GameObject rig, string name, params int[] masks)
+    internal static GameObject Root(GameObject rig, string name, params int[] masks)
     {
         GameObject root = new GameObject(name);
         root.transform.parent = rig.transform;
