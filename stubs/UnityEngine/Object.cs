@@ -78,6 +78,33 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>A reference into the copied tree points at its copy; lists, arrays and serializable structs are copied with their references remapped.</summary>
+        static object Remap(object v, Dictionary<object, object> map)
+        {
+            if (v == null) return null;
+            if (map.TryGetValue(v, out object mapped)) return mapped;
+            Type t = v.GetType();
+            if (v is IList list && !(v is Array) && t.IsGenericType)
+            {
+                IList l = (IList)Activator.CreateInstance(t);
+                foreach (object e in list) l.Add(Remap(e, map));
+                return l;
+            }
+            if (v is Array arr)
+            {
+                Array a = (Array)arr.Clone();
+                for (int i = 0; i < a.Length; i++) a.SetValue(Remap(a.GetValue(i), map), i);
+                return a;
+            }
+            if (t.IsValueType && !t.IsPrimitive && !t.IsEnum && t.IsSerializable && t.Namespace != "UnityEngine")
+            {
+                object box = Activator.CreateInstance(t);
+                CopyFields(v, box, null, map);
+                return box;
+            }
+            return v;
+        }
+
         /// <summary>Copies the fields declared below <paramref name="stop"/>, remapping references through <paramref name="map"/>.</summary>
         internal static void CopyFields(object from, object to, Type stop, Dictionary<object, object> map)
         {
@@ -85,19 +112,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     object v = f.GetValue(from);
-                    if (v != null && map != null && map.TryGetValue(v, out object mapped)) v = mapped;
-                    else if (v is IList list && !(v is Array) && map != null && v.GetType().IsGenericType)
-                    {
-                        IList l = (IList)Activator.CreateInstance(v.GetType());
-                        foreach (object e in list) l.Add(e != null && map.TryGetValue(e, out object me) ? me : e);
-                        v = l;
-                    }
-                    else if (v is Array arr && map != null)
-                    {
-                        Array a = (Array)arr.Clone();
-                        for (int i = 0; i < a.Length; i++) { object e = a.GetValue(i); if (e != null && map.TryGetValue(e, out object me)) a.SetValue(me, i); }
-                        v = a;
-                    }
+                    if (map != null) v = Remap(v, map);
                     f.SetValue(to, v);
                 }
         }
