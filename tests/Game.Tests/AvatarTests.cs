@@ -4,6 +4,58 @@ using Xunit;
 public class AvatarTests
 {
     [Fact]
+    public void AvatarPreviewsFromLuaGetTheirOwnLayerCameraAndTexture()
+    {
+        LuaInterface.LuaState lua = LuaStart.Run(@"
+            function Main() end
+            function show(graph, avatar)
+                local s = GAvatarShow.New()
+                s.loadAvatar = function() loaded = (loaded or 0) + 1 s:SetAvatar(avatar) end
+                s.unloadAvatar = function(dispose) unloaded = dispose end
+                s:CreateGAvatarShow(graph)
+                return s
+            end
+            function background(s, bg) s:ChangeBackground(bg, nil) end");
+        FairyGUI.GRoot.inst.SetContentScaleFactor(Screen.width, Screen.height / 2);
+        FairyGUI.GGraph graph = new FairyGUI.GGraph();
+        graph.SetSize(200, 300);
+        FairyGUI.GRoot.inst.AddChild(graph);
+        GameObject avatar = new GameObject("dancer");
+        new GameObject("hand").transform.parent = avatar.transform;
+        GAvatarShow show = (GAvatarShow)lua.GetFunction("show").Call(graph, avatar)[0];
+        Assert.Equal(1.0, lua.Eval("return loaded"));
+        Assert.Equal(1 << 20, show.camera.cullingMask);
+        Assert.Equal(20, avatar.transform.GetChild(0).gameObject.layer);
+        Assert.Equal(400, show.camera.targetTexture.width);
+        Assert.Equal(600, show.camera.targetTexture.height);
+        Assert.Same(show.camera.targetTexture, ((FairyGUI.Image)graph.nativeObject).texture.nativeTexture);
+
+        FairyGUI.GLoader bg = new FairyGUI.GLoader();
+        bg.SetSize(200, 300);
+        bg.image.texture = new FairyGUI.NTexture(new Texture2D(8, 8));
+        lua.GetFunction("background").Call(show, bg);
+        MeshRenderer backdrop = show.camera.GetComponentInChildren<MeshRenderer>();
+        Assert.Same(bg.image.texture.nativeTexture, backdrop.sharedMaterial.mainTexture);
+        Assert.Equal(20, backdrop.gameObject.layer);
+
+        FairyGUI.GGraph other = new FairyGUI.GGraph();
+        other.SetSize(100, 100);
+        FairyGUI.GRoot.inst.AddChild(other);
+        GAvatarShow second = (GAvatarShow)lua.GetFunction("show").Call(other, new GameObject("friend"))[0];
+        Assert.Equal(1 << 21, second.camera.cullingMask);
+        Assert.NotEqual(show.camera.transform.position, second.camera.transform.position);
+
+        FairyGUI.GRoot.inst.RemoveChild(graph);
+        Assert.Equal(false, lua.Eval("return unloaded"));
+        Assert.Null(((FairyGUI.Image)graph.nativeObject).texture);
+        Engine.Step();
+        Assert.False(show.camera);
+        FairyGUI.GRoot.inst.AddChild(graph);
+        Assert.Equal(1 << 20, show.camera.cullingMask);
+        FairyGUI.GRoot.inst.SetContentScaleFactor(Screen.width, Screen.height);
+    }
+
+    [Fact]
     public void ParticleManagerFromLuaPlaysAndStopsEverything()
     {
         LuaInterface.LuaState lua = LuaStart.Run(@"
