@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using System.Threading;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+public class UpdateTests
+{
+    internal static byte[] Zip(params (string name, string text)[] entries)
+    {
+        MemoryStream m = new MemoryStream();
+        using (ZipArchive zip = new ZipArchive(m, ZipArchiveMode.Create, true))
+            foreach (var (name, text) in entries)
+                using (StreamWriter w = new StreamWriter(zip.CreateEntry(name).Open())) w.Write(text);
+        return m.ToArray();
+    }
+
+    /// <summary>A BD*.dat archive: the index's length, the index (total, count, then name, offset, size, data file, offset in it), then the data.</summary>
+    internal static void WriteArchive(string path, params (string name, byte[] data)[] files)
+    {
+        string dataFile = Path.GetFileNameWithoutExtension(path);
+        int indexLength = 8;
+        foreach (var f in files) indexLength += 4 + Encoding.UTF8.GetByteCount(f.name) + 12 + 4 + dataFile.Length;
+        MemoryStream index = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(index);
+        w.Write((uint)files.Length); w.Write((uint)files.Length);
+        int offset = 0;
+        foreach (var f in files)
+        {
+            w.Write(Encoding.UTF8.GetByteCount(f.name)); w.Write(Encoding.UTF8.GetBytes(f.name));
+            w.Write((uint)offset); w.Write((uint)f.data.Length);
+            w.Write(dataFile.Length); w.Write(Encoding.UTF8.GetBytes(dataFile));
+            w.Write((uint)(4 + indexLength + offset));
+            offset += f.data.Length;
+        }
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        using (FileStream fs = File.Create(path))
+        {
+            fs.Write(BitConverter.GetBytes(indexLength));
+            fs.Write(index.ToArray());
+            foreach (var f in files) fs.Write(f.data);
+        }
+    }
+
+    /// <summary>Fresh data folders for the app.</summary>
+    internal static string Folders()
+    {
+        string root = LuaStart.Folder();
+        Application.persistentDataPath = Path.Combine(root, "persistent");
+        Application.streamingAssetsPath = Path.Combine(root, "streaming");
+        Directory.CreateDirectory(Application.persistentDataPath);
+        return root;
+    }
+
+    [Fact]
+    public void PackedResourcesAreReadInnerThenOuterAndRefreshed()
+    {
+        Folders();
+        WriteArchive(Application.streamingAssetsPath + "/BD0.dat", ("ui/main.ab", Zip(("main.txt", "inner main"))),
+            ("deps", Zip(("deps.txt", "{\"ui/main.ab\": [\"ui/common.ab\"]}"))));
+        WriteArchive(Util.DataPath + "BD1.dat", ("ui/common.ab", Zip(("common.txt", "outer common"))), ("ui/main.ab", Zip(("main.txt", "patched main"))));
+        LuaStart.Run("");
+        ResourceManager res = LuaHelper.GetResManager();
+        res.readOuter = true;
+        string text = null;
+        res.LoadAsset<TextAsset>("UI/Main.ab", new[] { "main" }, objs => text = ((TextAsset)objs[0]).text);
+        Assert.Equal("patched main", text);
+
+        bool ready = false;
+        JsonManifest.Initialize("deps", () => ready = true);
+        Assert.True(ready);
+        res.UnloadAssetBundle("ui/main.ab");
+        res.UnloadAssetBundle("ui/common.ab");
+        res.LoadAssetBundleFromFile("ui/main.ab");
+        res.LoadAsset<TextAsset>("ui/common.ab", new[] { "common" }, objs => text = ((TextAsset)objs[0]).text);
+        Assert.Equal("outer common", text);
+
+        WriteArchive(Util.DataPath + "BD2.dat", ("ui/new.ab", Zip(("new.txt", "published later"))));
+        res.LoadAsset<TextAsset>("ui/new.ab", new[] { "new" }, objs => Assert.Empty(objs));
+        res.RefreshBigData();
+        res.LoadAsset<TextAsset>("ui/new.ab", new[] { "new" }, objs => text = ((TextAsset)objs[0]).text);
+        Assert.Equal("published later", text);
+    }
+
+    [Fact]
+    public void UpdateFilesAreSavedCheckedAndUnzipped()
+    {
+        string root = Folders();
+        string f = Path.Combine(root, "v", "n.txt");
+        WebFileUtil.SaveIntToFile(42, f);
+        Assert.Equal(42, WebFileUtil.ReadIntFromFile(f));
+        WebFileUtil.SavaStringToFile("hello", f);
+        Assert.Equal("hello", WebFileUtil.ReadStringFromFile(f));
+        WebFileUtil.SaveBytesToFile(new byte[] { 1, 2, 3 }, f);
+        Assert.Equal(new byte[] { 1, 2, 3 }, WebFileUtil.ReadBytesFromFile(f));
+        Assert.False(WebFileUtil.CanUnzip(f));
+
+        string zip = Path.Combine(root, "c.zip");
+        File.WriteAllBytes(zip, Zip(("a/b.txt", "12345"), ("c.txt", "xy")));
+        Assert.True(WebFileUtil.CanUnzip(zip));
+        Assert.Equal(7, WebFileUtil.GetUnzipSize(zip));
+        string md5 = BitConverter.ToString(System.Security.Cryptography.MD5.HashData(File.ReadAllBytes(zip))).Replace("-", "");
+        Assert.True(WebFileUtil.CheckMD5(zip, md5));
+        Assert.False(WebFileUtil.CheckMD5(zip, "00"));
+
+        string ok = null, failed = null;
+        WebFileUtil.Unzip(zip, root + "/out/", () => ok = "done", (u, m) => failed = m, null).Join();
+        Assert.Equal("done", ok);
+        Assert.Equal("12345", File.ReadAllText(root + "/out/a/b.txt"));
+        Assert.False(File.Exists(zip));
+        File.WriteAllBytes(zip, Zip(("../evil.txt", "x")));
+        WebFileUtil.Unzip(zip, root + "/out/", null, (u, m) => failed = m, null).Join();
+        Assert.NotNull(failed);
+        Assert.False(File.Exists(root + "/evil.txt"));
+
+        MemoryStream gz = new MemoryStream();
+        using (GZipStream g = new GZipStream(gz, CompressionMode.Compress, true)) g.Write(Encoding.UTF8.GetBytes("packed"));
+        Assert.Equal("packed", Encoding.UTF8.GetString(WebFileUtil.UnzipBytes(gz.ToArray())));
+        Assert.Null(WebFileUtil.UnzipBytes(new byte[] { 1, 2 }));
+    }
+
+    [Fact]
+    public void TheDecompressorQueueUnzipsAndCallsBackOnTheMainThread()
+    {
+        string root = Folders();
+        LuaStart.Run("");
+        File.WriteAllBytes(root + "/1.zip", Zip(("one.txt", "1")));
+        File.WriteAllBytes(root + "/2.zip", Zip(("two/two.txt", "2")));
+        File.WriteAllBytes(root + "/bad.zip", Zip(("../x.txt", "3")));
+        Decompressor d = new Decompressor(root + "/unzipped");
+        List<string> events = new List<string>();
+        int mainThread = Thread.CurrentThread.ManagedThreadId;
+        d.onDecompressTaskSuccess = id => events.Add(id + (Thread.CurrentThread.ManagedThreadId == mainThread ? "" : "!"));
+        d.onDecompressSuccess = () => events.Add("all");
+        d.onDecompressFail = (id, e) => events.Add("fail " + id);
+        d.CreateDecompressTask("one", root + "/1.zip");
+        Frames.Until(() => events.Count >= 1);
+        d.CreateDecompressTask("two", root + "/2.zip");
+        Frames.Until(() => events.Count >= 2);
+        d.CreateDecompressTask("bad", root + "/bad.zip");
+        Frames.Until(() => events.Count >= 3);
+        Assert.Equal(new[] { "all", "all", "fail bad" }, events);
+        Assert.Equal("2", File.ReadAllText(root + "/unzipped/two/two.txt"));
+        Assert.False(File.Exists(root + "/x.txt"));
+    }
+
+    [Fact]
+    public void VersionsCompareAndTheConfigGivesItsSettings()
+    {
+        LuaInterface.LuaState lua = LuaStart.Run("function Main() end");
+        Assert.Equal("http://10.0.0.1:3014/v7?platform=Android&platformName=", lua.Eval("return VersionConfig.CheckURLPrefix('10.0.0.1', '3014', 7)"));
+        Assert.Equal(0, VersionTools.CompareVersion("1.2", "1.2.0"));
+        Assert.Equal(1, VersionTools.CompareVersion("1.10", "1.9.9"));
+        Assert.Equal(-1, VersionTools.CompareVersion("2.0.1", "2.1"));
+
+        GameObject go = new GameObject("config");
+        go.SetActive(false);
+        Config config = go.AddComponent<Config>();
+        void Set(string field, object value) { typeof(Config).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(config, value); }
+        Set("keys", new[] { "gate", "extra" }); Set("values", new[] { "g1" });
+        Set("platformKey", new[] { "", "I001" }); Set("platformValue", new[] { "Store", "Apple" });
+        Set("ip", "127.0.0.1"); Set("port", "80"); Set("unityEditorVersion", 12); Set("andriodVersion", 9); Set("packageVersion", 3);
+        Set("languageType", LanguageType.English);
+        go.SetActive(true);
+        Assert.Equal(3, VersionConfig.PackageVersion);
+        Assert.True(config.GetCheckWords().Length >= 3);
+        SimpleJson.JsonObject configs = config.GenConfigs();
+        Assert.Equal("g1", configs["gate"]);
+        Assert.False(configs.ContainsKey("extra"));
+        Assert.Equal(9, configs["version"]);
+        Assert.Equal(2, config.GenPlatformMap().Count);
+        Assert.Equal("http://127.0.0.1:80/v9?platform=Android&platformName=Store", config.GetUpdateURL());
+    }
+
+    [Fact]
+    public void TheBackgroundWatchDisconnectsUnlessStopped()
+    {
+        LuaInterface.LuaState lua = LuaStart.Run("net = {} function net.disconnect() cut = (cut or 0) + 1 end function Main() end");
+        BackgroundWatch watch = new BackgroundWatch();
+        watch.Start("net", 0.1f);
+        Thread.Sleep(500);
+        Assert.Equal(1.0, lua.Eval("return cut"));
+        watch.Start("net", 0.2f);
+        watch.Stop();
+        Thread.Sleep(400);
+        Assert.Equal(1.0, lua.Eval("return cut"));
+    }
+}
