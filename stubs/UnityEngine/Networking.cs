@@ -195,7 +195,7 @@ namespace UnityEngine
         public override bool keepWaiting { get { return !done(); } }
     }
 
-    /// <summary>Reads a file:// (or plain path) or http:// url in the background; `yield return www` waits for it.</summary>
+    /// <summary>Reads a file:// (any number of slashes before an absolute path, as the engine takes it; or a plain path) or http:// url in the background; `yield return www` waits for it.</summary>
     public class WWW : CustomYieldInstruction, IDisposable
     {
         static readonly System.Net.Http.HttpClient client = new System.Net.Http.HttpClient(new System.Net.Http.SocketsHttpHandler { UseProxy = false });
@@ -210,7 +210,7 @@ namespace UnityEngine
                 try
                 {
                     if (url.StartsWith("http://") || url.StartsWith("https://")) _bytes = await client.GetByteArrayAsync(url);
-                    else _bytes = File.ReadAllBytes(url.StartsWith("file://") ? new Uri(url).LocalPath : url);
+                    else _bytes = File.ReadAllBytes(url.StartsWith("file://") ? "/" + url.Substring("file://".Length).TrimStart('/') : url);
                 }
                 catch (Exception e) { error = e.Message; }
                 done = true;

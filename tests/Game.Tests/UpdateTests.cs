@@ -190,3 +190,99 @@ public class UpdateTests
         Assert.Equal(1.0, lua.Eval("return cut"));
     }
 }
+
+public class HotUpdateTests : IDisposable
+{
+    readonly string files = LuaStart.Folder();
+    readonly Servers.FileServer server;
+
+    public HotUpdateTests() { server = new Servers.FileServer(files); }
+    public void Dispose() { server.Dispose(); AndroidJavaObject.answers.Remove("GetFreeDiskSpace"); }
+
+    static string CheckCode(byte[] d)
+    {
+        uint sum = 0; byte xor = 0;
+        foreach (byte b in d) { sum += b; xor ^= b; }
+        return "[{\"startPos\":0,\"endPos\":" + (d.Length - 1) + ",\"sum\":" + sum + ",\"xor\":" + xor + "}]";
+    }
+
+    string Publish(string name, byte[] data) { File.WriteAllBytes(Path.Combine(files, name), data); return CheckCode(data); }
+
+    void Version(int packagesMethod)
+    {
+        string config = Publish("configs.zip", UpdateTests.Zip(("items.json", "[1,2]"), ("maps/stage.json", "{}")));
+        string p1 = Publish("BD4001.dat", new byte[] { 1, 2, 3, 4 }), p2 = Publish("BD4002.dat", new byte[] { 5, 6, 7 });
+        File.WriteAllText(Path.Combine(files, "version.json"), "{\"ConfigDataVersion\":5,\"ConfigDataURL_1\":\"" + server.Url + "configs.zip\",\"ConfigDataURL_2\":\"\",\"ConfigDataCheckCode\":" + config
+            + ",\"ResVer\":4002,\"ResURL\":\"" + server.Url + "\",\"BACKUP_ResURL\":\"" + server.Url + "\",\"ResPatches\":{\"4001\":{\"ResPatchFileName\":\"BD4001.dat\",\"CheckCode\":" + p1
+            + "},\"4002\":{\"ResPatchFileName\":\"BD4002.dat\",\"CheckCode\":" + p2 + "}},\"PackagesVersion\":2,\"PackagesMethod\":" + packagesMethod
+            + ",\"PackagesURL\":\"" + server.Url + "app.apk\",\"PackagesCheckCode\":[],\"OBBURL\":\"\",\"OBBMD5\":[],\"useBDC\":0,\"appChannelId\":\"c1\"}");
+    }
+
+    const string Lua = @"
+        function Main() end
+        function update(um, url, pkg)
+            events = {}
+            um.onUpdateEvent = function(code, message)
+                local name = tostring(code)
+                events[#events + 1] = name
+                if name == 'NewConfigFound' then um:StartUpdateConfig()
+                elseif name == 'ConfigTableUpdateFinish' then um:BeginCheckAssetStep()
+                elseif name == 'NewResFound' then um:StartUpdateRes() end
+            end
+            um:Execute(url, pkg)
+        end
+        function happened() return table.concat(events, ',') end";
+
+    [Fact]
+    public void HotUpdateFromLuaFetchesConfigAndPatches()
+    {
+        UpdateTests.Folders();
+        LuaInterface.LuaState lua = LuaStart.Run(Lua);
+        UpdateManager um = LuaHelperEx.GetUpdateManager();
+        Version(0);
+        lua.GetFunction("update").Call(um, server.Url + "version.json", 1);
+        Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("PkgUpdateTips"));
+
+        foreach (var (method, code) in new[] { (1, "PkgOpenURL"), (3, "PkgJumpNotice") })
+        {
+            Version(method);
+            lua.GetFunction("update").Call(um, server.Url + "version.json", 1);
+            Frames.Until(() => ((string)lua.Eval("return happened()")).Contains(code));
+        }
+
+        lua.GetFunction("update").Call(um, server.Url + "version.json", 2);
+        Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("AllStepFinish"));
+        string happened = (string)lua.Eval("return happened()");
+        Assert.StartsWith("VersionAnalyseSuccess,ConfigVersionGeted,NewConfigFound,ConfigTabelUpdateStart", happened);
+        foreach (string step in new[] { "ResVersionGeted", "ConfigTableUpdateFinish", "NewResFound", "ResUpdateStart", "ResUpdateFinish" })
+            Assert.Contains(step, happened);
+        Assert.Equal("[1,2]", File.ReadAllText(Util.ConfigPath + "items.json"));
+        Assert.True(File.Exists(Util.ConfigPath + "maps/stage.json"));
+        Assert.Equal(5, WebFileUtil.ReadIntFromFile(Util.DataRoot + "cdv.txt"));
+        Assert.Equal(new byte[] { 5, 6, 7 }, File.ReadAllBytes(Util.DataPath + "BD4002.dat"));
+        Assert.Equal(4002, WebFileUtil.ReadIntFromFile(Util.DataRoot + "crpv.txt"));
+        Assert.Equal(4002, UpdateManager.M_ResVersion);
+
+        lua.GetFunction("update").Call(um, server.Url + "version.json", 2);
+        Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("AllStepFinish"));
+        Assert.DoesNotContain("NewConfigFound", (string)lua.Eval("return happened()"));
+        Assert.DoesNotContain("NewResFound", (string)lua.Eval("return happened()"));
+    }
+
+    [Fact]
+    public void ABadURLOrTooLittleSpaceStopsTheUpdate()
+    {
+        UpdateTests.Folders();
+        LuaInterface.LuaState lua = LuaStart.Run(Lua);
+        UpdateManager um = LuaHelperEx.GetUpdateManager();
+        lua.GetFunction("update").Call(um, server.Url + "missing.json", 2);
+        Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("URLRequreFail"));
+
+        Version(0);
+        AndroidJavaObject.answers["GetFreeDiskSpace"] = 1L;
+        lua.GetFunction("update").Call(um, server.Url + "version.json", 2);
+        Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("NotEnoughSpace"));
+        Assert.DoesNotContain("ConfigTableUpdateFinish", (string)lua.Eval("return happened()"));
+        Assert.False(File.Exists(Util.ConfigPath + "items.json"));
+    }
+}
