@@ -211,11 +211,11 @@ public class HotUpdateTests : IDisposable
     void Version(int packagesMethod)
     {
         string config = Publish("configs.zip", UpdateTests.Zip(("items.json", "[1,2]"), ("maps/stage.json", "{}")));
-        string p1 = Publish("BD4001.dat", new byte[] { 1, 2, 3, 4 }), p2 = Publish("BD4002.dat", new byte[] { 5, 6, 7 });
+        string p1 = Publish("BD4001.dat", new byte[] { 1, 2, 3, 4 }), p2 = Publish("BD4002.dat", new byte[] { 5, 6, 7 }), apk = Publish("app.apk", new byte[] { 8, 9 });
         File.WriteAllText(Path.Combine(files, "version.json"), "{\"ConfigDataVersion\":5,\"ConfigDataURL_1\":\"" + server.Url + "configs.zip\",\"ConfigDataURL_2\":\"\",\"ConfigDataCheckCode\":" + config
             + ",\"ResVer\":4002,\"ResURL\":\"" + server.Url + "\",\"BACKUP_ResURL\":\"" + server.Url + "\",\"ResPatches\":{\"4001\":{\"ResPatchFileName\":\"BD4001.dat\",\"CheckCode\":" + p1
             + "},\"4002\":{\"ResPatchFileName\":\"BD4002.dat\",\"CheckCode\":" + p2 + "}},\"PackagesVersion\":2,\"PackagesMethod\":" + packagesMethod
-            + ",\"PackagesURL\":\"" + server.Url + "app.apk\",\"PackagesCheckCode\":[],\"OBBURL\":\"\",\"OBBMD5\":[],\"useBDC\":0,\"appChannelId\":\"c1\"}");
+            + ",\"PackagesURL\":\"" + server.Url + "app.apk\",\"PackagesCheckCode\":" + apk + ",\"OBBURL\":\"\",\"OBBMD5\":[],\"useBDC\":0,\"appChannelId\":\"c1\"}");
     }
 
     const string Lua = @"
@@ -243,7 +243,7 @@ public class HotUpdateTests : IDisposable
         lua.GetFunction("update").Call(um, server.Url + "version.json", 1);
         Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("PkgUpdateTips"));
 
-        foreach (var (method, code) in new[] { (1, "PkgOpenURL"), (3, "PkgJumpNotice") })
+        foreach (var (method, code) in new[] { (1, "PkgOpenURL"), (2, "PkgDownload"), (3, "PkgJumpNotice") })
         {
             Version(method);
             lua.GetFunction("update").Call(um, server.Url + "version.json", 1);
@@ -284,5 +284,53 @@ public class HotUpdateTests : IDisposable
         Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("NotEnoughSpace"));
         Assert.DoesNotContain("ConfigTableUpdateFinish", (string)lua.Eval("return happened()"));
         Assert.False(File.Exists(Util.ConfigPath + "items.json"));
+    }
+
+    [Fact]
+    public void TheStartupCheckReportsWhatIsDueAndShowsItsScreen()
+    {
+        UpdateTests.Folders();
+        LuaStart.Run("");
+        UpdateManager um = LuaHelperEx.GetUpdateManager();
+        Version(0);
+        string url = server.Url + "version.json";
+        List<CheckEventCode> codes = new List<CheckEventCode>();
+        void Check(string at) { int n = codes.Count; um.CheckAll(at, c => codes.Add(c)); Frames.Until(() => codes.Count > n); }
+        Check(url);
+        WebFileUtil.SaveIntToFile(5, Util.DataRoot + "cdv.txt");
+        Check(url);
+        Directory.CreateDirectory(Util.DataPath);
+        File.Copy(Path.Combine(files, "BD4001.dat"), Util.DataPath + "BD4001.dat");
+        File.Copy(Path.Combine(files, "BD4002.dat"), Util.DataPath + "BD4002.dat");
+        Check(url);
+        Check(server.Url + "missing.json");
+        Assert.Equal(new[] { CheckEventCode.ConfigUpdate, CheckEventCode.ResourceUpdate, CheckEventCode.Finish, CheckEventCode.RequestFail }, codes);
+
+        Directory.CreateDirectory(Application.streamingAssetsPath + "/ui");
+        File.WriteAllBytes(Application.streamingAssetsPath + "/ui/check.unity3d", UpdateTests.Zip(("check.bytes", "")));
+        FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://check/bg", () => { FairyGUI.GComponent bg = new FairyGUI.GComponent(); bg.SetSize(1024, 576); return bg; });
+        FairyGUI.UIObjectFactory.SetPackageItemExtension("ui://check/messageBox", () =>
+        {
+            FairyGUI.GComponent box = new FairyGUI.GComponent();
+            box.AddChild(new FairyGUI.GTextField { name = "content" });
+            box.AddChild(new FairyGUI.GButton { name = "btn0" });
+            return box;
+        });
+        File.WriteAllBytes(Util.DataPath + "BD4003.dat", new byte[] { 9 });
+        string[] words = { "no network", "bad version", "no local version" };
+        bool finished = false;
+        CheckUpdate.inst.Check(url, words, () => finished = true);
+        Frames.Until(() => finished);
+        Assert.NotNull(FairyGUI.GRoot.inst.GetChild("bg"));
+        Assert.False(File.Exists(Util.DataPath + "BD4003.dat"));
+        Assert.True(File.Exists(Util.DataPath + "BD4002.dat"));
+        Assert.True(LuaHelper.GetResManager().readOuter);
+        CheckUpdate.inst.DestoryResource();
+        Assert.Null(FairyGUI.GRoot.inst.GetChild("bg"));
+
+        CheckUpdate.inst.Check(server.Url + "missing.json", words, () => finished = false);
+        Frames.Until(() => FairyGUI.GRoot.inst.GetChild("messageBox") != null);
+        Assert.Equal("no network", ((FairyGUI.GComponent)FairyGUI.GRoot.inst.GetChild("messageBox")).GetChild("content").text);
+        Assert.True(finished);
     }
 }
