@@ -67,6 +67,7 @@ namespace UnityEngine
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
             if (original is GameObject go) return GameObject.CloneTree(go, parent);
             if (original is Component c) return GameObject.CloneTree(c.gameObject, parent).GetComponent(c.GetType());
+            if (original is Material m) return new Material(m) { name = original.name + "(Clone)" };
             Object copy = (Object)MemberwiseCloneOf(original);
             copy.name = original.name + "(Clone)";
             return copy;

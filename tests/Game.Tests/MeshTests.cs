@@ -105,6 +105,32 @@ public class MeshTests
     }
 
     [Fact]
+    public void CombinedMaterialsShareOneAtlas()
+    {
+        LuaStart.Run("");
+        GameObject avatar = Node("avatar", null);
+        avatar.SetActive(false);
+        Transform bip = Node("Bip001", Node("root", avatar.transform).transform).transform;
+        SkinnedMeshCombiner combiner = avatar.AddComponent<SkinnedMeshCombiner>();
+        combiner.rootBone = bip;
+        combiner.combineMaterial = true;
+        avatar.SetActive(true);
+        foreach (string part in new[] { "shirt", "shoes" })
+        {
+            GameObject item = Node(part, null);
+            Node("Bip001", item.transform);
+            Skin(part, item.transform, Quad(2, 1), new Transform[0], new Material(Shader.Find("S")) { mainTexture = new Texture2D(16, 8) });
+            combiner.Add(item, 1);
+        }
+        SkinnedMeshRenderer body = Skin("body", avatar.transform, null, new Transform[0]);
+        combiner.CombineTo(body);
+        Assert.Equal(1, body.sharedMesh.subMeshCount);
+        Texture atlas = body.sharedMaterial.mainTexture;
+        Assert.Equal(32, atlas.width);
+        Assert.Equal(new[] { new Vector2(0.5f, 1), new Vector2(0.5f, 1), new Vector2(1, 1), new Vector2(1, 1) }, body.sharedMesh.uv);
+    }
+
+    [Fact]
     public void BlendShapesMergeByNameAtEachPartsOffset()
     {
         BlendShapeCombiner shapes = new BlendShapeCombiner();
