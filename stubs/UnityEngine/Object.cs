@@ -213,7 +213,7 @@ namespace UnityEngine
         // As the engine's serializer does, serialized fields of [Serializable] classes, arrays and lists start non-null.
         static void Serialized(object o)
         {
-            foreach (System.Reflection.FieldInfo f in o.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
                 Type t = f.FieldType;
                 if (f.GetValue(o) != null || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || typeof(Object).IsAssignableFrom(t)) continue;

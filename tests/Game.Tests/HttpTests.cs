@@ -77,7 +77,7 @@ public class HttpTests : IDisposable
         finally { silent.Stop(); }
     }
 
-    static WebFileDownloadToFile.WebFileDownloadTaskInfo Range(byte[] d, int from, int to, bool correct = true)
+    internal static WebFileDownloadToFile.WebFileDownloadTaskInfo Range(byte[] d, int from, int to, bool correct = true)
     {
         uint sum = 0; byte xor = 0;
         for (int i = from; i <= to; i++) { sum += d[i]; xor ^= d[i]; }

@@ -201,9 +201,8 @@ public class HotUpdateTests : IDisposable
 
     static string CheckCode(byte[] d)
     {
-        uint sum = 0; byte xor = 0;
-        foreach (byte b in d) { sum += b; xor ^= b; }
-        return "[{\"startPos\":0,\"endPos\":" + (d.Length - 1) + ",\"sum\":" + sum + ",\"xor\":" + xor + "}]";
+        var r = HttpTests.Range(d, 0, d.Length - 1);
+        return "[{\"startPos\":0,\"endPos\":" + r.EndPos + ",\"sum\":" + r.Sum + ",\"xor\":" + r.Xor + "}]";
     }
 
     string Publish(string name, byte[] data) { File.WriteAllBytes(Path.Combine(files, name), data); return CheckCode(data); }
