@@ -12,6 +12,7 @@ public static class LuaBinder
         ManagerWrap.Register(L);
         L.BeginModule("LuaFramework");
         LuaFramework_CameraManagerWrap.Register(L);
+        LuaFramework_LuaHelperExWrap.Register(L);
         LuaFramework_LuaMonoBehaviourWrap.Register(L);
         LuaFramework_LuaStateMachineBehaviourWrap.Register(L);
         LuaFramework_PomeloClientExWrap.Register(L);

@@ -4,7 +4,7 @@ local folder = debug.getinfo(1, "S").source:match("^@(.*[/\\])") or "./"
 
 function Main()
     local player = Lyric.KRCPlayer.New(folder .. "song.krc",
-        function(lyric) print("sentence " .. lyric.kLyricIndex .. " at " .. lyric.offsetTime .. " ms: " .. lyric:GetCurrentWords(0, true)) end,
+        function(lyric) print("sentence " .. lyric.kLyricIndex .. ", " .. lyric.offsetTime .. " ms in: " .. lyric:GetCurrentWords(0, true)) end,
         function(word) print("  word " .. word.kwordIndex .. ": " .. word.word) end)
     for time = 0, 6000, 250 do
         player:OnUpdate(time)

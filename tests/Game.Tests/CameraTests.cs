@@ -10,7 +10,8 @@ public class CameraTests
     const string Lua = @"
         ends = {}
         function Main() end
-        function setup(cm, prefab)
+        function setup(prefab)
+            local cm = LuaFramework.LuaHelperEx.GetCameraManager()
             cm:initCameraConfig(prefab)
             cm:addEnterEndEvent(function(id) ends[#ends + 1] = 'enter' .. id end)
             onLeave = function(id) ends[#ends + 1] = 'leave' .. id end
@@ -42,9 +43,8 @@ public class CameraTests
         GameObject prefab = new GameObject("presets");
         CameraConfigTable table = prefab.AddComponent<CameraConfigTable>();
         table.configlist.Add(new CameraConfigTable.CameraConfig { id = 1, name = "stage", position = new Vector3(0, 10, 60), rotation = new Vector3(0, 180, 0), fov = 50, cullingMask = 7, enterClipName = "in", leaveClipName = "out", imageEffect = true, imageEffectProfile = ScriptableObject.CreateInstance<PostProcessingProfile>(), moveOpen = true });
-        CameraManager cm = LuaHelperEx.GetCameraManager();
-        lua.GetFunction("setup").Call(cm, prefab);
-        return (lua, cm, camera);
+        lua.GetFunction("setup").Call(prefab);
+        return (lua, LuaHelperEx.GetCameraManager(), camera);
     }
 
     [Fact]

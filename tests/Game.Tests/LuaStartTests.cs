@@ -34,6 +34,18 @@ public class LuaStartTests
     }
 
     [Fact]
+    public void LuaGetsTheRegisteredManagersThroughLuaHelperEx()
+    {
+        LuaInterface.LuaState lua = LuaStart.Run(
+            "function Main() cm = LuaFramework.LuaHelperEx.GetCameraManager() pm = LuaFramework.LuaHelperEx.GetPomeloManager()\n" +
+            "  cm:addLeaveEndEvent(function(id) left = id end) cm:leave() end");
+        Assert.Same(LuaHelperEx.GetCameraManager(), lua.Eval("return cm"));
+        Assert.Same(LuaHelperEx.GetPomeloManager(), lua.Eval("return pm"));
+        Assert.Equal(-1.0, lua.Eval("return left"));
+        Assert.Contains("no overload for method takes '1' arguments", (string)lua.Eval("return select(2, pcall(LuaFramework.LuaHelperEx.GetUpdateManager, 1))"));
+    }
+
+    [Fact]
     public void AWrongCallIsALuaErrorWithTheWrapsMessage()
     {
         string dir = LuaStart.Folder();

@@ -219,7 +219,8 @@ public class HotUpdateTests : IDisposable
 
     const string Lua = @"
         function Main() end
-        function update(um, url, pkg)
+        function update(url, pkg)
+            local um = LuaFramework.LuaHelperEx.GetUpdateManager()
             events = {}
             um.onUpdateEvent = function(code, message)
                 local name = tostring(code)
@@ -237,19 +238,18 @@ public class HotUpdateTests : IDisposable
     {
         UpdateTests.Folders();
         LuaInterface.LuaState lua = LuaStart.Run(Lua);
-        UpdateManager um = LuaHelperEx.GetUpdateManager();
         Version(0);
-        lua.GetFunction("update").Call(um, server.Url + "version.json", 1);
+        lua.GetFunction("update").Call(server.Url + "version.json", 1);
         Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("PkgUpdateTips"));
 
         foreach (var (method, code) in new[] { (1, "PkgOpenURL"), (2, "PkgDownload"), (3, "PkgJumpNotice") })
         {
             Version(method);
-            lua.GetFunction("update").Call(um, server.Url + "version.json", 1);
+            lua.GetFunction("update").Call(server.Url + "version.json", 1);
             Frames.Until(() => ((string)lua.Eval("return happened()")).Contains(code));
         }
 
-        lua.GetFunction("update").Call(um, server.Url + "version.json", 2);
+        lua.GetFunction("update").Call(server.Url + "version.json", 2);
         Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("AllStepFinish"));
         string happened = (string)lua.Eval("return happened()");
         Assert.StartsWith("VersionAnalyseSuccess,ConfigVersionGeted,NewConfigFound,ConfigTabelUpdateStart", happened);
@@ -262,7 +262,7 @@ public class HotUpdateTests : IDisposable
         Assert.Equal(4002, WebFileUtil.ReadIntFromFile(Util.DataRoot + "crpv.txt"));
         Assert.Equal(4002, UpdateManager.M_ResVersion);
 
-        lua.GetFunction("update").Call(um, server.Url + "version.json", 2);
+        lua.GetFunction("update").Call(server.Url + "version.json", 2);
         Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("AllStepFinish"));
         Assert.DoesNotContain("NewConfigFound", (string)lua.Eval("return happened()"));
         Assert.DoesNotContain("NewResFound", (string)lua.Eval("return happened()"));
@@ -273,13 +273,12 @@ public class HotUpdateTests : IDisposable
     {
         UpdateTests.Folders();
         LuaInterface.LuaState lua = LuaStart.Run(Lua);
-        UpdateManager um = LuaHelperEx.GetUpdateManager();
-        lua.GetFunction("update").Call(um, server.Url + "missing.json", 2);
+        lua.GetFunction("update").Call(server.Url + "missing.json", 2);
         Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("URLRequreFail"));
 
         Version(0);
         AndroidJavaObject.answers["GetFreeDiskSpace"] = 1L;
-        lua.GetFunction("update").Call(um, server.Url + "version.json", 2);
+        lua.GetFunction("update").Call(server.Url + "version.json", 2);
         Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("NotEnoughSpace"));
         Assert.DoesNotContain("ConfigTableUpdateFinish", (string)lua.Eval("return happened()"));
         Assert.False(File.Exists(Util.ConfigPath + "items.json"));
