@@ -40,7 +40,8 @@ namespace DG.Tweening
             if (!loopEnd) return;
             onStepComplete?.Invoke();
             playing = false;
-            onComplete?.Invoke();
+            // A backwards play that reaches the start is a rewind, not a completion.
+            if (!backwards) onComplete?.Invoke();
             if (autoKill) Remove();
         }
 

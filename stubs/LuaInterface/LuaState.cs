@@ -68,6 +68,10 @@ function tolua.class(module, name)
   return cls, info.get, info.set
 end
 function tolua.setbase(cls, base) classes[cls].base = base end
+function tolua.indexer(cls, f)
+  local index = cls.__index
+  cls.__index = function(obj, k) if type(k) == 'number' then return f(obj, k) end return index(obj, k) end
+end
 function tolua.readonly(name)
   return function() error(""property '"" .. name .. ""' is read-only"", 2) end
 end
@@ -127,6 +131,15 @@ return tolua
             BeginClass(typeof(object), null, "Object");
             RegFunction("__tostring", ToLua.op_ToString);
             EndClass();
+            // C# arrays: Length, arr[i] (from 0, as in C#) and ToTable (a Lua list from 1).
+            BeginClass(typeof(Array), typeof(object));
+            RegVar("Length", ArrayLength, null);
+            RegFunction("ToTable", ArrayToTable);
+            EndClass();
+            PushRef(toluaRef); lua.GetField(-1, "indexer"); lua.Remove(-2);
+            PushRef(classRefs[typeof(Array)]);
+            PushFunction(ArrayItem);
+            lua.PCall(2, 0, 0);
             EndModule();
             BeginModule("LuaInterface");
             BeginClass(typeof(EventObject), typeof(object));
@@ -481,6 +494,26 @@ return tolua
             for (int i = 1; i <= n; i++) parts[i - 1] = ToLua.ToDisplayString(ptr, i);
             UnityEngine.Debug.Log(string.Join("\t", parts));
             return 0;
+        }
+
+        static int ArrayLength(IntPtr ptr)
+        {
+            LuaDLL.Of(ptr).PushInteger(((Array)ToLua.CheckObject(ptr, 1, typeof(Array))).Length);
+            return 1;
+        }
+        static int ArrayItem(IntPtr ptr)
+        {
+            Array a = (Array)ToLua.CheckObject(ptr, 1, typeof(Array));
+            ToLua.Push(ptr, a.GetValue((int)LuaDLL.luaL_checknumber(ptr, 2)));
+            return 1;
+        }
+        static int ArrayToTable(IntPtr ptr)
+        {
+            Array a = (Array)ToLua.CheckObject(ptr, 1, typeof(Array));
+            Lua l = LuaDLL.Of(ptr);
+            l.CreateTable(a.Length, 0);
+            for (int i = 0; i < a.Length; i++) { ToLua.Push(ptr, a.GetValue(i)); l.RawSetInteger(-2, i + 1); }
+            return 1;
         }
 
         static int EventAdd(IntPtr ptr) { return EventOpFor(ptr, EventOp.Add); }

@@ -73,6 +73,7 @@ namespace LuaInterface
         internal static object ToValueTable(IntPtr L, int index)
         {
             Lua lua = LuaDLL.Of(L);
+            index = lua.AbsIndex(index);
             if (!lua.GetMetaTable(index)) return null;
             LuaState s = State(L);
             object r = null;
@@ -90,19 +91,25 @@ namespace LuaInterface
             return same;
         }
 
+        /// <summary>The absolute index of the table there, or the wrap's argument error naming the expected type.</summary>
+        static int Table(IntPtr L, int index, string type)
+        {
+            Lua lua = LuaDLL.Of(L);
+            if (lua.Type(index) != LuaType.Table) throw LuaDLL.ArgError(L, index, type);
+            return lua.AbsIndex(index);
+        }
         static float Field(IntPtr L, int index, string name, float fallback)
         {
             Lua lua = LuaDLL.Of(L);
-            index = lua.AbsIndex(index);
             lua.PushString(name);
             lua.RawGet(index);
             float f = (float)(lua.ToNumberX(-1) ?? fallback);
             lua.Pop(1);
             return f;
         }
-        public static Vector2 ToVector2(IntPtr L, int index) { return new Vector2(Field(L, index, "x", 0), Field(L, index, "y", 0)); }
-        public static Vector3 ToVector3(IntPtr L, int index) { return new Vector3(Field(L, index, "x", 0), Field(L, index, "y", 0), Field(L, index, "z", 0)); }
-        public static Color ToColor(IntPtr L, int index) { return new Color(Field(L, index, "r", 0), Field(L, index, "g", 0), Field(L, index, "b", 0), Field(L, index, "a", 1)); }
+        public static Vector2 ToVector2(IntPtr L, int index) { index = Table(L, index, "Vector2"); return new Vector2(Field(L, index, "x", 0), Field(L, index, "y", 0)); }
+        public static Vector3 ToVector3(IntPtr L, int index) { index = Table(L, index, "Vector3"); return new Vector3(Field(L, index, "x", 0), Field(L, index, "y", 0), Field(L, index, "z", 0)); }
+        public static Color ToColor(IntPtr L, int index) { index = Table(L, index, "Color"); return new Color(Field(L, index, "r", 0), Field(L, index, "g", 0), Field(L, index, "b", 0), Field(L, index, "a", 1)); }
         public static LayerMask ToLayerMask(IntPtr L, int index)
         {
             object o = ToObject(L, index);

@@ -87,6 +87,7 @@ namespace SimpleJson
                     foreach (object x in list) { if (!firstItem) sb.Append(','); firstItem = false; Write(sb, x); }
                     sb.Append(']');
                     break;
+                case Enum e: sb.Append(Convert.ToInt64(e).ToString(CultureInfo.InvariantCulture)); break;
                 case IFormattable f when v.GetType().IsPrimitive || v is decimal:
                     sb.Append(f.ToString(v is float || v is double ? "R" : null, CultureInfo.InvariantCulture));
                     break;

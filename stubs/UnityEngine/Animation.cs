@@ -109,12 +109,19 @@ namespace UnityEngine
     /// <summary>Legacy animation: the playing state's time advances each frame until the clip's end.</summary>
     public class Animation : Behaviour, IEnumerable
     {
-        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip { get; set; }
         public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.enabled) return true; return false; } }
         public AnimationState this[string name] { get { states.TryGetValue(name, out AnimationState s); return s; } }
         public IEnumerator GetEnumerator() { return new List<AnimationState>(states.Values).GetEnumerator(); }
         public void AddClip(AnimationClip clip, string newName) { states[newName] = new AnimationState { name = newName, clip = clip }; if (this.clip == null) this.clip = clip; }
+        /// <summary>An instantiated copy gets its own states from the same clips.</summary>
+        internal void OwnStates()
+        {
+            Dictionary<string, AnimationState> from = states;
+            states = new Dictionary<string, AnimationState>();
+            foreach (KeyValuePair<string, AnimationState> kv in from) AddClip(kv.Value.clip, kv.Key);
+        }
         public AnimationClip GetClip(string name) { return this[name]?.clip; }
         public bool Play() { return clip != null && Play(clip.name); }
         public bool Play(string name)

@@ -69,7 +69,9 @@ namespace UnityEngine
             {
                 IEnumerator top = stack.Peek();
                 bool more;
-                more = top.MoveNext();
+                // An exception is logged and ends this coroutine; the frame goes on.
+                try { more = top.MoveNext(); }
+                catch (Exception e) { Debug.LogException(e); done = true; return false; }
                 if (done) return false;
                 if (!more) { stack.Pop(); continue; }
                 object cur = top.Current;
@@ -230,7 +232,7 @@ namespace UnityEngine
                                 try { t.action(); } catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
                             }
                     }
-            foreach (Timer t in later.ToArray()) if (t.due <= Time.time + 1e-6f) { later.Remove(t); t.action(); }
+            foreach (Timer t in later.ToArray()) if (t.due <= Time.time + 1e-6f) { later.Remove(t); try { t.action(); } catch (Exception e) { Debug.LogException(e); } }
             foreach (MonoBehaviour b in Running()) if (b.started) Message(b, "LateUpdate");
             foreach (MonoBehaviour b in Running()) if (b.started) Message(b, "OnGUI");
             foreach (GameObject g in Live())
@@ -262,7 +264,17 @@ namespace UnityEngine
             }
         }
 
-        public static void Run(int frames) { for (int i = 0; i < frames; i++) Step(); }
+        /// <summary>Runs the frames paced to real time, one each deltaTime, as the engine's player loop does.</summary>
+        public static void Run(int frames)
+        {
+            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+            for (int i = 0; i < frames; i++)
+            {
+                Step();
+                int wait = (int)((i + 1) * deltaTime * 1000 - clock.ElapsedMilliseconds);
+                if (wait > 0) System.Threading.Thread.Sleep(wait);
+            }
+        }
 
         /// <summary>Called by Reset, so that the libraries hooked to the frame drop what they hold.</summary>
         public static event Action OnReset;

@@ -395,6 +395,7 @@ namespace UnityEngine
                 if (c is Transform || c.destroyed) continue;
                 Component n = (Component)map[c];
                 CopyFields(c, n, typeof(Component), map);
+                if (n is Animation anim) anim.OwnStates();
                 if (c is Behaviour b) ((Behaviour)n).enabledField = b.enabledField;
                 n.awoken = false;
                 n.started = false;

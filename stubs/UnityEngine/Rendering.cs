@@ -287,7 +287,7 @@ namespace UnityEngine
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
         {
             List<Vector3> v = new List<Vector3>(); List<Vector2> t1 = new List<Vector2>(), t2 = new List<Vector2>();
-            List<BoneWeight> w = new List<BoneWeight>(); List<int[]> subs = new List<int[]>();
+            List<BoneWeight> w = new List<BoneWeight>(); List<int[]> subs = new List<int[]>(); List<Matrix4x4> poses = new List<Matrix4x4>();
             foreach (CombineInstance ci in combine)
             {
                 if (ci.mesh == null) continue;
@@ -295,12 +295,17 @@ namespace UnityEngine
                 Matrix4x4 m = ci.transform;
                 foreach (Vector3 p in ci.mesh._vertices) v.Add(useMatrices && IsSet(m) ? m.MultiplyPoint3x4(p) : p);
                 t1.AddRange(Fill(ci.mesh.uv, ci.mesh.vertexCount)); t2.AddRange(Fill(ci.mesh.uv2, ci.mesh.vertexCount));
-                if (ci.mesh.boneWeights.Length == ci.mesh.vertexCount) w.AddRange(ci.mesh.boneWeights);
+                // Each piece's bindposes are appended and its bone indices shifted past the ones before it.
+                int b = poses.Count;
+                if (ci.mesh.boneWeights.Length == ci.mesh.vertexCount)
+                    foreach (BoneWeight x in ci.mesh.boneWeights)
+                        w.Add(new BoneWeight { boneIndex0 = x.boneIndex0 + b, boneIndex1 = x.boneIndex1 + b, boneIndex2 = x.boneIndex2 + b, boneIndex3 = x.boneIndex3 + b, weight0 = x.weight0, weight1 = x.weight1, weight2 = x.weight2, weight3 = x.weight3 });
+                poses.AddRange(ci.mesh.bindposes);
                 int[] tris = ci.mesh.GetTriangles(ci.subMeshIndex);
                 for (int i = 0; i < tris.Length; i++) tris[i] += offset;
                 subs.Add(tris);
             }
-            _vertices = v.ToArray(); uv = t1.ToArray(); uv2 = t2.ToArray(); boneWeights = w.Count == v.Count ? w.ToArray() : new BoneWeight[0];
+            _vertices = v.ToArray(); uv = t1.ToArray(); uv2 = t2.ToArray(); boneWeights = w.Count == v.Count ? w.ToArray() : new BoneWeight[0]; bindposes = poses.ToArray();
             if (mergeSubMeshes) { List<int> all = new List<int>(); foreach (int[] t in subs) all.AddRange(t); submeshes = new List<int[]> { all.ToArray() }; }
             else submeshes = subs.Count > 0 ? subs : new List<int[]> { new int[0] };
         }
@@ -322,7 +327,7 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public Material sharedMaterial { get { return shared.Length > 0 ? shared[0] : null; } set { shared = new[] { value }; instanced = false; } }
         public Material[] sharedMaterials { get { return (Material[])shared.Clone(); } set { shared = (Material[])value.Clone(); instanced = false; } }
-        public Material material { get { return materials.Length > 0 ? materials[0] : null; } set { sharedMaterial = value; instanced = true; } }
+        public Material material { get { return materials.Length > 0 ? materials[0] : null; } set { sharedMaterial = value; } }
         public Material[] materials
         {
             get
@@ -330,7 +335,7 @@ namespace UnityEngine
                 if (!instanced) { for (int i = 0; i < shared.Length; i++) if (shared[i] != null) shared[i] = new Material(shared[i]) { name = shared[i].name + " (Instance)" }; instanced = true; }
                 return (Material[])shared.Clone();
             }
-            set { shared = (Material[])value.Clone(); instanced = true; }
+            set { sharedMaterials = value; }
         }
         public int lightmapIndex { get; set; } = -1;
         public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1, 1, 0, 0);

@@ -20,7 +20,7 @@ public class CameraTests
         end
         function navigate(cm)
             cm.onTouchObjectStart = function(name) return name == 'cube' end
-            cm.onTouchObject = function(name) touched = name end
+            cm.onTouchObject = function(name) touched = name touches = (touches or 0) + 1 end
             cm.onBackMove = function() back = true end
             cm:activeMovable()
         end";
@@ -109,6 +109,10 @@ public class CameraTests
         Assert.Equal(53f, camera.transform.position.z, 3);
         Touch(new Vector3(5, 5), new Vector3(5, 5));
         Assert.Equal(true, lua.Eval("return back"));
+        Assert.Equal(1.0, lua.Eval("return touches"));
+        float x = camera.transform.position.x;
+        Touch(center, center + new Vector3(200, 0));
+        Assert.NotEqual(x, camera.transform.position.x);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -106,6 +107,9 @@ public class CurveTests
         curve.ctrlSource = prefab;
         host.SetActive(true);
         Engine.Step();
+        curve.CreateCurveLinesByTable((LuaInterface.LuaTable)lua.Eval("return { { Vector2.New(0.1, 0.9), Vector2.New(0.6, 0.4) } }"));
+        ctrl = curve.GetCtrlPoints();
+        Assert.Equal(new[] { 0.1f, 0.9f, 0.6f, 0.4f }, new[] { ctrl[0].x, ctrl[0].y, ctrl[1].x, ctrl[1].y }.Select(f => (float)System.Math.Round(f, 3)));
         curve.CreateCurveLinesByTable((LuaInterface.LuaTable)lua.Eval("return { { Vector2.New(0.1, 0.2), Vector2.New(0.3, 0.9) }, { Vector2.New(0.5, 0.5), Vector2.New(0.5, 0.5) } }"));
         Assert.Equal(2, curve.GetLineCount());
     }

@@ -41,7 +41,7 @@ public class DataTests
         FileUtils.deleteOverLimitFiles(d, 3);
         Assert.Equal(3, Directory.GetFiles(d).Length);
         Assert.True(File.Exists(d + "log4"));
-        Assert.Equal(new[] { d + "log4" }, FileUtils.searchFiles(d, "log4"));
+        Assert.Equal("1 " + d + "log4 " + d + "log4", lua.Eval("local r = FileUtils.searchFiles('" + d + "', 'log4') return r.Length .. ' ' .. r[0] .. ' ' .. r:ToTable()[1]"));
     }
 
     static byte[] Blob()

@@ -29,6 +29,7 @@ public class FairyGUIHelperTests
         LuaInterface.LuaState lua = LuaStart.Run("function Main() end");
         GameObject prefab = new GameObject("sparks");
         prefab.AddComponent<ParticleSystem>();
+        prefab.AddComponent<Animation>().AddClip(new AnimationClip { name = "burst", length = 10 }, "burst");
         lua.DoString("function make(res, prefab) fx = FairyGUI.FairyGUIEffect.New('pkg', res, 'show', prefab, 4) end");
         lua.GetFunction("make").Call(EffectItem(), prefab);
         GComponent component = (GComponent)GRoot.inst.GetChildAt(GRoot.inst.numChildren - 1);
@@ -46,6 +47,8 @@ public class FairyGUIHelperTests
         lua.DoString("fx:Seek(10)");
         Assert.All(t._items, i => Assert.Equal(1f, i.value));
         Assert.Equal(4f, sparks.time);
+        Assert.Equal(4f, effect.GetComponent<Animation>()["burst"].time);
+        Assert.Equal(0f, prefab.GetComponent<Animation>()["burst"].time);
         lua.DoString("fx:Stop() fx:Dispose()");
         Assert.False(t.playing || sparks.isPlaying);
         Assert.Null(component.parent);

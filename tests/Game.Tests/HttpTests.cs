@@ -145,7 +145,8 @@ public class HttpTests : IDisposable
         server.FailUploads = 1;
         lua.GetFunction("upload").Call(server.Url, 7);
         lua.GetFunction("upload").Call("http://127.0.0.1:" + FileServer.FreePort() + "/", 8);
-        Frames.Until(() => (double)lua.Eval("return #results") == 2);
+        Engine.Run(120);
+        Assert.Equal(2.0, lua.Eval("return #results"));
         object[] ok = ((LuaInterface.LuaTable)lua.Eval("for _, r in ipairs(results) do if r[3] == 7 then return r end end")).ToArray();
         Assert.Equal(true, ok[0]);
         Assert.Equal("payload", File.ReadAllText(Path.Combine(root, (string)ok[1])));

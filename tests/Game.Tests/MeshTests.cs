@@ -40,10 +40,16 @@ public class MeshTests
         Transform partHip = Node("hip", part.transform).transform, partSpine = Node("spine", partHip).transform;
         SkinnedMeshRenderer a = Skin("a", part.transform, Quad(3, 2), new[] { partHip, partSpine }, new Material(Shader.Find("S")) { name = "m1" }, new Material(Shader.Find("S")) { name = "m2" });
         SkinnedMeshRenderer b = Skin("b", part.transform, Quad(4, 1), new[] { partSpine }, new Material(Shader.Find("S")) { name = "m3" });
+        a.sharedMesh.bindposes = new Matrix4x4[2];
+        a.sharedMesh.boneWeights = Enumerable.Repeat(new BoneWeight { boneIndex0 = 1, weight0 = 1 }, 3).ToArray();
+        b.sharedMesh.bindposes = new Matrix4x4[1];
+        b.sharedMesh.boneWeights = new BoneWeight[4];
         SkinnedMeshRenderer target = Skin("body", null, null, new Transform[0]);
         lua.GetFunction("combine").Call(hip, a, b, target);
         Assert.Equal(3, target.sharedMesh.subMeshCount);
         Assert.Equal(new[] { hip, spine, hip, spine, spine }, target.bones);
+        Assert.Equal(5, target.sharedMesh.bindposes.Length);
+        Assert.All(target.sharedMesh.boneWeights, w => Assert.Same(spine, target.bones[w.boneIndex0]));
         Assert.Equal(new[] { "m1", "m2", "m3" }, target.sharedMaterials.Select(m => m.name).ToArray());
     }
 
@@ -70,7 +76,8 @@ public class MeshTests
         Transform coatSpine = Node("Spine", coatBip, typeof(SpringDynamicCollider)).transform;
         Transform tail = Node("Tail", coatSpine, typeof(SpringDynamicBone)).transform;
         tail.GetComponent<SpringDynamicBone>().colliders = new[] { coatSpine.GetComponent<SpringDynamicCollider>() };
-        Skin("coat_1", coat.transform, Quad(3, 1, "puff", Vector3.up), new[] { coatSpine, tail }, new Material(Shader.Find("S")) { name = "cloth" });
+        Material cloth = new Material(Shader.Find("S")) { name = "cloth" };
+        Skin("coat_1", coat.transform, Quad(3, 1, "puff", Vector3.up), new[] { coatSpine, tail }, cloth);
         Skin("coat_2", coat.transform, Quad(5, 1), new[] { coatSpine }, new Material(Shader.Find("S")) { name = "lining" });
         combiner.Add(coat, 1);
         GameObject hat = Node("hat", null);
@@ -83,7 +90,10 @@ public class MeshTests
         combiner.CombineTo(body, "outfit");
         Assert.Equal("outfit", body.sharedMesh.name);
         Assert.Equal(3, body.sharedMesh.vertexCount);
-        Assert.Equal(new[] { "cloth" }, body.sharedMaterials.Select(m => m.name).ToArray());
+        Assert.Equal(new[] { "cloth (Instance)" }, body.sharedMaterials.Select(m => m.name).ToArray());
+        combiner.CombineTo(body, "outfit");
+        Engine.Step();
+        Assert.True(cloth);
         Assert.Same(spine, body.bones[0]);
         Transform clonedTail = body.bones[1];
         Assert.Same(spine, clonedTail.parent);

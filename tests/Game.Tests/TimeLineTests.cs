@@ -246,12 +246,13 @@ function Main()
   local p = PlayMarkerData.New() p.currentCell = 3.5
   local line = ItemBaseVectorLine.New() line.startPostion = Vector2.New(4, 2)
   local t = Track.New() t.endPosition = Vector2.New(7, 1)
-  result = { o.width, o.totalTime, o.trackColor.r, p.currentCell, line.startPostion.x, t.endPosition.x, select(2, pcall(TimeLineCtrlOption.New, 1)) }
+  result = { o.width, o.totalTime, o.trackColor.r, p.currentCell, line.startPostion.x, t.endPosition.x, select(2, pcall(TimeLineCtrlOption.New, 1)), select(2, pcall(function() o.trackColor = 'red' end)) }
 end
 function useUI(ui) ui:setText('hello') ui:setUIPosition(Vector2.New(3, 4)) return ui:getUIPosition().y, ui:getVisible() end");
         object[] r = ((LuaInterface.LuaTable)lua.Eval("return result")).ToArray();
         Assert.Equal(new object[] { 800.0, 60.0, 1.0, 3.5, 4.0, 7.0 }, r[..6]);
         Assert.Contains("invalid arguments to ctor method", (string)r[6]);
+        Assert.Contains("Color expected, got string", (string)r[7]);
 
         UIPanel ui = new GameObject("panel").AddComponent<UIPanel>();
         FairyGUILabel label = new FairyGUILabel(ui) { labelType = LabelType.LABEL };

@@ -225,6 +225,7 @@ public class HotUpdateTests : IDisposable
             um.onUpdateEvent = function(code, message)
                 local name = tostring(code)
                 events[#events + 1] = name
+                if name == 'VersionAnalyseSuccess' then analysed = message end
                 if name == 'NewConfigFound' then um:StartUpdateConfig()
                 elseif name == 'ConfigTableUpdateFinish' then um:BeginCheckAssetStep()
                 elseif name == 'NewResFound' then um:StartUpdateRes() end
@@ -253,6 +254,7 @@ public class HotUpdateTests : IDisposable
         Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("AllStepFinish"));
         string happened = (string)lua.Eval("return happened()");
         Assert.StartsWith("VersionAnalyseSuccess,ConfigVersionGeted,NewConfigFound,ConfigTabelUpdateStart", happened);
+        Assert.Equal("{\"curFlow\":1}", lua.Eval("return analysed"));
         foreach (string step in new[] { "ResVersionGeted", "ConfigTableUpdateFinish", "NewResFound", "ResUpdateStart", "ResUpdateFinish" })
             Assert.Contains(step, happened);
         Assert.Equal("[1,2]", File.ReadAllText(Util.ConfigPath + "items.json"));
@@ -275,6 +277,15 @@ public class HotUpdateTests : IDisposable
         LuaInterface.LuaState lua = LuaStart.Run(Lua);
         lua.GetFunction("update").Call(server.Url + "missing.json", 2);
         Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("URLRequreFail"));
+
+        string error = null;
+        System.Action<string, LogType> onLog = (m, t) => { if (t == LogType.Exception) error = m; };
+        Debug.Logged += onLog;
+        File.WriteAllText(Path.Combine(files, "version.json"), "{ not json");
+        lua.GetFunction("update").Call(server.Url + "version.json", 2);
+        Frames.Until(() => error != null);
+        Debug.Logged -= onLog;
+        Assert.DoesNotContain("VersionAnalyse", (string)lua.Eval("return happened()"));
 
         Version(0);
         AndroidJavaObject.answers["GetFreeDiskSpace"] = 1L;
