@@ -3062,6 +3062,7 @@ public class TimeLineCtrl
         {
             this._drawTimeMarkPointer(new Vector2(0, timeMarkPointerStartPostionX));
         }
+        this._timeMarkPointerStartTime = currentTime;
     }
 
     public void redrawViewWhenBarCountChange()
@@ -3254,7 +3255,7 @@ public class TimeLineCtrl
                 relationItemId2 = currentEvent.itemId;
                 type = 1;
             }
-            else if (itemBase.startTime < currentEvent.startTime && currentEvent.endTime < itemBase.endTime)
+            else if (itemBase.startTime <= currentEvent.startTime && currentEvent.endTime <= itemBase.endTime)
             {
                 eventOverlapAreaOption = new VectorLineOption();
                 startTime = currentEvent.startTime;
@@ -3264,7 +3265,7 @@ public class TimeLineCtrl
                 relationItemId2 = currentEvent.itemId;
                 type = 0;
             }
-            else if (currentEvent.startTime < itemBase.startTime && itemBase.endTime < currentEvent.endTime)
+            else if (currentEvent.startTime <= itemBase.startTime && itemBase.endTime <= currentEvent.endTime)
             {
                 eventOverlapAreaOption = new VectorLineOption();
                 startTime = itemBase.startTime;

@@ -105,8 +105,8 @@ using Vectrosity;
                 // and throws.
                 TimeLineUIObject itemBase = itemList[i] as TimeLineUIObject;
 
-                    // The y is flipped into UI coordinates and centred on the item's height.
-                    itemBase.setUIPosition(new Vector2(itemBase.getBoundingBox().x, this.timeLineCtrl.timeLineSize.y - itemPositon.y - itemBase.getHeight()* 0.5f));
+                    // The item keeps its x; the y is flipped into UI coordinates and centred on the item's height.
+                    itemBase.setUIPosition(new Vector2(itemBase.uIObject.getUIPosition().x, this.timeLineCtrl.timeLineSize.y - itemPositon.y - itemBase.getHeight()* 0.5f));
             }
         }
 

@@ -363,9 +363,9 @@ public class WebFileDownload : MonoBehaviour
             DelDownloadFile();
         }
         m_bIsStartUnzip = false;
-        BeginFinalStep();
-
         UpdateEventMsg(UpdateEventCode.UnzipFinish);
+
+        BeginFinalStep();
     }
 
     IEnumerator UnzipFile(string fromDir, string toDir, UpdateManager.CommonCallback onSucess, UpdateManager.CommonCallback onFailure, WebFileUtil.OnProcessing progressDelegate)

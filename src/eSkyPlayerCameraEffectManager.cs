@@ -72,6 +72,10 @@ public class eSkyPlayerCameraEffectManager
     private Camera _clipCamera;
     private GameObject _gameObject;
     private Dictionary<int, Effect> _effects = new Dictionary<int, Effect>();
+    // The components this manager added to the base camera, its own profile and the camera's own.
+    private List<Component> _added = new List<Component>();
+    private PostProcessingProfile _profile;
+    private PostProcessingProfile _cameraProfile;
     private int _nextId;
 
     public eSkyPlayerCameraEffectManager()
@@ -310,7 +314,8 @@ public class eSkyPlayerCameraEffectManager
     }
 
     /// <summary>
-    /// The base camera's PostProcessingBehaviour, added with a profile of its own when missing.
+    /// The base camera's PostProcessingBehaviour (added when missing), showing the manager's own
+    /// profile: a copy of the camera's profile, so that a preset's profile is left as it was.
     /// </summary>
     public PostProcessingBehaviour getComponentPostProcessingBehaviour()
     {
@@ -318,18 +323,26 @@ public class eSkyPlayerCameraEffectManager
         if (behaviour == null)
         {
             behaviour = _baseCamera.gameObject.AddComponent<PostProcessingBehaviour>();
+            _added.Add(behaviour);
         }
-        if (behaviour.profile == null)
+        if (_profile == null)
         {
-            behaviour.profile = ScriptableObject.CreateInstance<PostProcessingProfile>();
+            _cameraProfile = behaviour.profile;
+            _profile = _cameraProfile != null ? UnityEngine.Object.Instantiate(_cameraProfile) : ScriptableObject.CreateInstance<PostProcessingProfile>();
         }
+        behaviour.profile = _profile;
         return behaviour;
     }
 
     public ScreenOverlay getComponentScreenOverlayBehaviour()
     {
         ScreenOverlay overlay = _baseCamera.GetComponent<ScreenOverlay>();
-        return overlay != null ? overlay : _baseCamera.gameObject.AddComponent<ScreenOverlay>();
+        if (overlay == null)
+        {
+            overlay = _baseCamera.gameObject.AddComponent<ScreenOverlay>();
+            _added.Add(overlay);
+        }
+        return overlay;
     }
 
     public Component addComponent(Type componentType)
@@ -346,9 +359,18 @@ public class eSkyPlayerCameraEffectManager
         }
     }
 
+    /// <summary>
+    /// Removes the component of that type only where this manager added it.
+    /// </summary>
     public void releaseAdditionalComponent(ADDITIONAL_COMPONENT_TYPE type)
     {
-        removeComponent(type == ADDITIONAL_COMPONENT_TYPE.POST_PROCESSING ? typeof(PostProcessingBehaviour) : typeof(ScreenOverlay));
+        Type componentType = type == ADDITIONAL_COMPONENT_TYPE.POST_PROCESSING ? typeof(PostProcessingBehaviour) : typeof(ScreenOverlay);
+        Component component = _added.Find(c => c != null && c.GetType() == componentType);
+        if (component != null)
+        {
+            _added.Remove(component);
+            UnityEngine.Object.Destroy(component);
+        }
     }
 
     /// <summary>
@@ -372,6 +394,11 @@ public class eSkyPlayerCameraEffectManager
         {
             releaseAdditionalComponent(ADDITIONAL_COMPONENT_TYPE.POST_PROCESSING);
             releaseAdditionalComponent(ADDITIONAL_COMPONENT_TYPE.SCREEN_OVERLAY);
+            PostProcessingBehaviour behaviour = _baseCamera.GetComponent<PostProcessingBehaviour>();
+            if (behaviour != null && behaviour.profile == _profile)
+            {
+                behaviour.profile = _cameraProfile;
+            }
         }
         if (_gameObject != null)
         {

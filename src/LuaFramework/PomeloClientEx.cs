@@ -88,8 +88,9 @@ namespace LuaFramework
                 ProcessMessage("netWorkChanged", state);
                 netWorkState = state;
              };
-            // Setup and handshake run off the main thread; replies reach script code through the
-            // main thread dispatcher.
+            // Setup and handshake run off the main thread, so the state is CONNECTING from here on;
+            // replies reach script code through the main thread dispatcher.
+            netWorkState = NetWorkState.CONNECTING;
             UnityThreadHelper.CreateThread(() =>
             {
                 pomeloClient.initClient(v6Host, port, () =>

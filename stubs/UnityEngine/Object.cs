@@ -75,11 +75,11 @@ namespace UnityEngine
         static object MemberwiseCloneOf(Object o)
         {
             Object copy = (Object)Activator.CreateInstance(o.GetType(), true);
-            CopyFields(o, copy, typeof(Object), null);
+            CopyFields(o, copy, typeof(Object), new Dictionary<object, object>(ReferenceEqualityComparer.Instance));
             return copy;
         }
 
-        /// <summary>A reference into the copied tree points at its copy; lists, arrays and serializable structs are copied with their references remapped.</summary>
+        /// <summary>A reference into the copied tree points at its copy; lists, arrays and serializable structs and classes are copied with their references remapped.</summary>
         static object Remap(object v, Dictionary<object, object> map)
         {
             if (v == null) return null;
@@ -103,7 +103,19 @@ namespace UnityEngine
                 CopyFields(v, box, null, map);
                 return box;
             }
+            if (t.IsClass && !(v is Object) && !(v is string) && !(v is Delegate) && SerializableClass(t))
+            {
+                object copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
+                map[v] = copy;
+                CopyFields(v, copy, null, map);
+                return copy;
+            }
             return v;
+        }
+        static bool SerializableClass(Type t)
+        {
+            for (; t != null && t.Namespace?.StartsWith("System") != true; t = t.BaseType) if (t.IsSerializable) return true;
+            return false;
         }
 
         /// <summary>Copies the fields declared below <paramref name="stop"/>, remapping references through <paramref name="map"/>.</summary>

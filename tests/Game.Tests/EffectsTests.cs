@@ -121,7 +121,8 @@ public class EffectsTests
                 mgr:start(fade)
                 return mgr
             end
-            function finish(mgr)
+            function finish(m)
+                mgr = m
                 paused = mgr:pause(id)
                 destroyed = mgr:destroy(id)
                 again = mgr:start(id)
@@ -129,6 +130,10 @@ public class EffectsTests
         Camera cam = new GameObject("base", typeof(Camera)).GetComponent<Camera>();
         Camera cam2 = new GameObject("clip", typeof(Camera)).GetComponent<Camera>();
         cam2.enabled = false;
+        // The base camera shows a preset's profile, as CameraManager leaves it.
+        PostProcessingProfile preset = ScriptableObject.CreateInstance<PostProcessingProfile>();
+        preset.bloom.enabled = true;
+        cam.gameObject.AddComponent<PostProcessingBehaviour>().profile = preset;
         object mgr = lua.GetFunction("effects").Call(cam, cam2)[0];
         Assert.Equal(new object[] { -1.0, true, 1.0, true, true, 2.0, true, true, 0.5, 2.0 },
             lua.Eval("return {before, ok, id, started, set, got, postOn, overlayOn, overlay, rate}") is LuaInterface.LuaTable t ? t.ToArray() : null);
@@ -142,5 +147,11 @@ public class EffectsTests
         lua.GetFunction("finish").Call(mgr);
         Assert.Equal(new object[] { true, true, false }, lua.Eval("return {paused, destroyed, again}") is LuaInterface.LuaTable f ? f.ToArray() : null);
         Assert.False(profile.bloom.enabled);
+        Assert.True(preset.bloom.enabled);
+        Assert.Equal(0f, preset.bloom.settings.bloom.intensity);
+        lua.Eval("mgr:dispose()");
+        Engine.Step();
+        Assert.Same(preset, cam.GetComponent<PostProcessingBehaviour>().profile);
+        Assert.Null(cam.GetComponent<UnityStandardAssets.ImageEffects.ScreenOverlay>());
     }
 }

@@ -22,9 +22,10 @@ public class PomeloTests
             port = kind == "PomeloClientEx" ? server.TcpPort : server.WebPort;
             lua.DoString(@"
                 client = LuaFramework." + kind + @".Create('net', 3)
-                first = client:Connect('127.0.0.1', " + port + ")");
+                first = client:Connect('127.0.0.1', " + port + @")
+                second = client:Connect('127.0.0.1', " + port + ")");
             Frames.Until(() => ((string)lua.Eval("return log()")).Contains("handshake"));
-            Assert.Equal(new object[] { 0.0, 1.0 }, lua.DoString("return first, client:Connect('127.0.0.1', " + port + ")"));
+            Assert.Equal(new object[] { 0.0, 1.0, 1.0 }, lua.DoString("return first, second, client:Connect('127.0.0.1', " + port + ")"));
             string log = (string)lua.Eval("return log()");
             Assert.StartsWith("state CONNECTING\nstate CONNECTED\nhandshake", log);
 

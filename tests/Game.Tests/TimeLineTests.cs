@@ -120,9 +120,22 @@ public class TimeLineTests
         for (int i = 0; i < 90; i++) { Engine.Step(); if (track.borderVisible) sawOn = true; else if (sawOn) sawOff = true; }
         Assert.True(sawOn && sawOff);
 
+        // The warning icon keeps its x when its track moves.
+        TimeLineFairyGUIImage icon = (TimeLineFairyGUIImage)track.getChildren()[0].getChildren().Find(c => c is TimeLineFairyGUIImage);
+        Vector2 at = icon.getPosition();
+        tl.addTrack("B");
+        Assert.True(tl.setTrackIndex(0, 1));
+        Engine.Step();
+        Assert.Equal(tl.trackTitleLength - icon.getSize().x, icon.getPosition().x);
+        Assert.NotEqual(at.y, icon.getPosition().y);
+
         Assert.True(tl.setEventTime(1, 6, 8));
         Assert.Empty(tl.needTipTrackIdList);
         Assert.DoesNotContain(track.getChildren(), c => c is EventOverlapArea);
+        // Events that share a start overlap too.
+        Assert.True(tl.setEventTime(1, 2, 8));
+        Assert.Equal(new[] { 0 }, tl.needTipTrackIdList);
+        Assert.Contains(track.getChildren(), c => c is EventOverlapArea);
     }
 
     [Fact]
@@ -216,9 +229,10 @@ public class TimeLineTests
         tl.pause();
         Assert.Equal(10f, tl.getTimeMarkCell(), 3);
 
+        tl.setTimeMarkPointerTime(30);
         tl.timeFactor = 20;
         Engine.Step();
-        Assert.Equal(10f, tl.getTimeMarkCell(), 3);
+        Assert.Equal(30f, tl.getTimeMarkCell(), 3);
         tl.setScrollOffset(-100);
         Engine.Step();
         tl.setTimeMarkPointerTime(20);

@@ -255,8 +255,9 @@ public class HotUpdateTests : IDisposable
         string happened = (string)lua.Eval("return happened()");
         Assert.StartsWith("VersionAnalyseSuccess,ConfigVersionGeted,NewConfigFound,ConfigTabelUpdateStart", happened);
         Assert.Equal("{\"curFlow\":1}", lua.Eval("return analysed"));
-        foreach (string step in new[] { "ResVersionGeted", "ConfigTableUpdateFinish", "NewResFound", "ResUpdateStart", "ResUpdateFinish" })
+        foreach (string step in new[] { "ResVersionGeted", "ConfigTableUnzipFinish,ConfigTableUpdateFinish", "NewResFound", "ResUpdateStart" })
             Assert.Contains(step, happened);
+        Assert.EndsWith("ResUnzipFinish,ResUpdateFinish,AllStepFinish", happened);
         Assert.Equal("[1,2]", File.ReadAllText(Util.ConfigPath + "items.json"));
         Assert.True(File.Exists(Util.ConfigPath + "maps/stage.json"));
         Assert.Equal(5, WebFileUtil.ReadIntFromFile(Util.DataRoot + "cdv.txt"));
