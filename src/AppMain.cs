@@ -21,11 +21,11 @@ public class AppMain : MonoBehaviour
         Util.utilEx = new LuaFrameworkUtilEx();
         AppFacade.Instance.AddManager<GameManager>("GameManager");
         AppFacade.Instance.AddManager<LuaManager>("LuaManager");
-        AppFacade.Instance.AddManager<PomeloManager>("PomeloManager");
+        AppFacade.Instance.AddManager<PomeloManager>(ManagerNameEx.Pomelo);
         AppFacade.Instance.AddManager<ResourceManager>("ResourceManager");
-        AppFacade.Instance.AddManager<UpdateManager>("UpdateManager");
-        AppFacade.Instance.AddManager<AudioVisualizationManager>("AudioVisualizationManager");
-        AppFacade.Instance.AddManager<CameraManager>("CameraManager");
+        AppFacade.Instance.AddManager<UpdateManager>(ManagerNameEx.Update);
+        AppFacade.Instance.AddManager<AudioVisualizationManager>(ManagerNameEx.AudioVisualization);
+        AppFacade.Instance.AddManager<CameraManager>(ManagerNameEx.Camera);
         new GameObject("PlatformListener").AddComponent<PlatformListener>();
     }
 

@@ -25,12 +25,13 @@ namespace Servers
         public int TcpPort { get; private set; }
         public int WebPort { get; private set; }
 
-        public PomeloServer()
+        /// <summary>Listens on the given ports (0: a free one).</summary>
+        public PomeloServer(int tcpPort = 0, int webPort = 0)
         {
-            tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp = new TcpListener(IPAddress.Loopback, tcpPort);
             tcp.Start();
             TcpPort = ((IPEndPoint)tcp.LocalEndpoint).Port;
-            WebPort = FileServer.FreePort();
+            WebPort = webPort != 0 ? webPort : FileServer.FreePort();
             web.Prefixes.Add("http://127.0.0.1:" + WebPort + "/");
             web.Start();
             new Thread(AcceptTcp) { IsBackground = true }.Start();

@@ -1,6 +1,8 @@
-// The servers as a program: `dotnet run --project stubs/Servers -- file <folder> <port>` serves a
-// folder on 127.0.0.1 until Enter is pressed.
+// The servers as a program, on 127.0.0.1 until stopped (Ctrl+C or kill):
+// `dotnet run --project stubs/Servers -- file <folder> <port>` serves a folder;
+// `dotnet run --project stubs/Servers -- pomelo <tcpPort> <webPort>` runs the Pomelo server.
 using System;
+using System.Threading;
 
 namespace Servers
 {
@@ -13,11 +15,18 @@ public static class Program
             using (Servers.FileServer server = new Servers.FileServer(args[1], int.Parse(args[2])))
             {
                 Console.WriteLine("file server on " + server.Url);
-                Console.ReadLine();
+                Thread.Sleep(Timeout.Infinite);
             }
-            return 0;
         }
-        Console.Error.WriteLine("usage: file <folder> <port>");
+        if (args.Length >= 3 && args[0] == "pomelo")
+        {
+            using (Servers.PomeloServer server = new Servers.PomeloServer(int.Parse(args[1]), int.Parse(args[2])))
+            {
+                Console.WriteLine("pomelo server on 127.0.0.1, tcp " + server.TcpPort + ", web " + server.WebPort);
+                Thread.Sleep(Timeout.Infinite);
+            }
+        }
+        Console.Error.WriteLine("usage: file <folder> <port> | pomelo <tcpPort> <webPort>");
         return 1;
     }
 }

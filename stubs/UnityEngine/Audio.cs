@@ -44,7 +44,6 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public bool isPlaying { get; private set; }
         public bool loop { get; set; }
-        public float volume { get; set; } = 1f;
         public float panStereo { get; set; }
         public float time { get; set; }
 
@@ -52,7 +51,6 @@ namespace UnityEngine
         /// <summary>Starts after delay samples at 44.1 kHz.</summary>
         public void Play(ulong delay) { this.delay = delay / 44100f; time = 0f; isPlaying = clip != null; }
         public void Stop() { isPlaying = false; time = 0f; }
-        public void Pause() { isPlaying = false; }
 
         internal override void EngineUpdate()
         {

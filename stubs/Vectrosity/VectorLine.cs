@@ -38,7 +38,6 @@ namespace Vectrosity
         public float textureScale { get; set; }
         public float textureOffset { get; set; }
         public string endCap { get; set; }
-        public int drawCount { get; private set; }
 
         public void Resize(int newCount)
         {
@@ -46,7 +45,7 @@ namespace Vectrosity
             if (points2.Count > newCount) points2.RemoveRange(newCount, points2.Count - newCount);
         }
 
-        public void Draw() { drawCount++; }
+        public void Draw() { }
 
         /// <summary>The four sides of the rectangle: 5 points for a continuous line, 8 for a discrete one.</summary>
         public void MakeRect(Rect r)

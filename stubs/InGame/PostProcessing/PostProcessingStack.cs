@@ -1,5 +1,5 @@
 // The parts of Unity's post-processing stack (v1, UnityEngine.PostProcessing; outside code, a
-// working replacement) that src does not hold. It stands in src beside the stack's own pieces
+// working replacement) that src does not hold. It compiles into the game's assembly beside the stack's pieces
 // (MaterialFactory, the attributes, the mobile bloom) that it uses. A plain stand-in: a profile holds
 // its effect models with their settings (value types, as the stack has them); nothing is rendered.
 using System;
@@ -153,12 +153,11 @@ namespace UnityEngine.PostProcessing
     {
         public PostProcessingProfile profile;
         public Func<Vector2, Matrix4x4> jitteredMatrixFunc;
-        public int temporalResets { get; private set; }
         PostProcessingContext m_Context;
         MobileBloomComponent m_MobileBloom;
         RenderTexture m_Source, m_Destination;
 
-        public void ResetTemporalEffects() { temporalResets++; }
+        public void ResetTemporalEffects() { }
 
         void LateUpdate()
         {

@@ -1,6 +1,6 @@
 // The rest of SimpleJSON that src/SimpleJSON lacks (outside code, a working replacement written
-// from the callers): JSONNode, JSONData, JSONLazyCreator and JSONBinaryTag. It stands beside
-// JSONArray.cs and JSONClass.cs because its parser builds them.
+// from the callers): JSONNode, JSONData, JSONLazyCreator and JSONBinaryTag. It compiles into the
+// game's assembly beside src/SimpleJSON's JSONArray.cs and JSONClass.cs because its parser builds them.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

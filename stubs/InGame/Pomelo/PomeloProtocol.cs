@@ -6,15 +6,14 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading;
+using Pomelo.DotNetClient;
 using SimpleJson;
 
 namespace Pomelo
 {
     public abstract class PomeloProtocol : IDisposable
     {
-        const int HANDSHAKE = 1, HANDSHAKE_ACK = 2, HEARTBEAT = 3, DATA = 4, KICK = 5;
-        const int REQUEST = 0, NOTIFY = 1, RESPONSE = 2, PUSH = 3;
-        // NetWorkState values, the same in both clients.
+        // Package and message types are the library's enums; these are the NetWorkState values, the same in both clients.
         protected const int CONNECTING = 1, CONNECTED = 2, DISCONNECTED = 3, TIMEOUT = 4, ERROR = 5;
 
         readonly Dictionary<uint, Action<JsonObject>> callbacks = new Dictionary<uint, Action<JsonObject>>();
@@ -70,7 +69,7 @@ namespace Pomelo
             JsonObject msg = new JsonObject();
             msg["sys"] = sys;
             msg["user"] = user ?? new JsonObject();
-            return SendPackage(HANDSHAKE, Encoding.UTF8.GetBytes(msg.ToString()));
+            return SendPackage(PackageType.PKG_HANDSHAKE, Encoding.UTF8.GetBytes(msg.ToString()));
         }
 
         public void request(string route, Action<JsonObject> action)
@@ -86,12 +85,12 @@ namespace Pomelo
                 id = reqId++;
                 callbacks[id] = action;
             }
-            SendPackage(DATA, Message(REQUEST, id, route, msg));
+            SendPackage(PackageType.PKG_DATA, Message(MessageType.MSG_REQUEST, id, route, msg));
         }
 
         public void notify(string route, JsonObject msg)
         {
-            SendPackage(DATA, Message(NOTIFY, 0, route, msg));
+            SendPackage(PackageType.PKG_DATA, Message(MessageType.MSG_NOTIFY, 0, route, msg));
         }
 
         public void on(string eventName, Action<JsonObject> action)
@@ -122,7 +121,7 @@ namespace Pomelo
             SetState(state);
         }
 
-        bool SendPackage(int type, byte[] body)
+        bool SendPackage(PackageType type, byte[] body)
         {
             byte[] p = new byte[4 + body.Length];
             p[0] = (byte)type;
@@ -143,11 +142,11 @@ namespace Pomelo
         }
 
         /// <summary>A flag byte (type and route compression), the id as a base-128 varint for requests, the route and the JSON body.</summary>
-        static byte[] Message(int type, uint id, string route, JsonObject msg)
+        static byte[] Message(MessageType type, uint id, string route, JsonObject msg)
         {
             List<byte> m = new List<byte>();
-            m.Add((byte)(type << 1));
-            if (type == REQUEST)
+            m.Add((byte)((int)type << 1));
+            if (type == MessageType.MSG_REQUEST)
             {
                 do
                 {
@@ -172,14 +171,14 @@ namespace Pomelo
                 catch (Exception) { p = null; }
                 if (p == null) { End(DISCONNECTED); return; }
                 lastReceived = DateTime.UtcNow;
-                int type = p[0];
+                PackageType type = (PackageType)p[0];
                 byte[] body = new byte[p.Length - 4];
                 Buffer.BlockCopy(p, 4, body, 0, body.Length);
                 try
                 {
-                    if (type == HANDSHAKE) OnHandshake(body);
-                    else if (type == DATA) OnData(body);
-                    else if (type == KICK) { End(DISCONNECTED); return; }
+                    if (type == PackageType.PKG_HANDSHAKE) OnHandshake(body);
+                    else if (type == PackageType.PKG_DATA) OnData(body);
+                    else if (type == PackageType.PKG_KICK) { End(DISCONNECTED); return; }
                 }
                 catch (Exception)
                 {
@@ -193,7 +192,7 @@ namespace Pomelo
         {
             JsonObject data = SimpleJson.SimpleJson.DeserializeObject<JsonObject>(Encoding.UTF8.GetString(body));
             if (!data.ContainsKey("code") || Convert.ToInt32(data["code"]) != 200) { End(ERROR); return; }
-            SendPackage(HANDSHAKE_ACK, new byte[0]);
+            SendPackage(PackageType.PKG_HANDSHAKE_ACK, new byte[0]);
             JsonObject sys = data.ContainsKey("sys") ? data["sys"] as JsonObject : null;
             if (sys != null && sys.ContainsKey("heartbeat"))
             {
@@ -207,29 +206,29 @@ namespace Pomelo
         void Beat()
         {
             if ((DateTime.UtcNow - lastReceived).TotalSeconds > 2 * heartbeatSeconds) { End(TIMEOUT); return; }
-            SendPackage(HEARTBEAT, new byte[0]);
+            SendPackage(PackageType.PKG_HEARTBEAT, new byte[0]);
         }
 
         void OnData(byte[] m)
         {
-            int type = (m[0] >> 1) & 0x7;
+            MessageType type = (MessageType)((m[0] >> 1) & 0x7);
             int at = 1;
             uint id = 0;
-            if (type == RESPONSE)
+            if (type == MessageType.MSG_RESPONSE)
             {
                 int shift = 0;
                 byte b;
                 do { b = m[at++]; id |= (uint)(b & 0x7f) << shift; shift += 7; } while ((b & 0x80) != 0);
             }
             string route = null;
-            if (type == PUSH)
+            if (type == MessageType.MSG_PUSH)
             {
                 int len = m[at++];
                 route = Encoding.UTF8.GetString(m, at, len);
                 at += len;
             }
             JsonObject body = SimpleJson.SimpleJson.DeserializeObject<JsonObject>(Encoding.UTF8.GetString(m, at, m.Length - at));
-            if (type == RESPONSE)
+            if (type == MessageType.MSG_RESPONSE)
             {
                 Action<JsonObject> cb;
                 lock (sync)
@@ -239,7 +238,7 @@ namespace Pomelo
                 }
                 if (cb != null) cb(body);
             }
-            else if (type == PUSH)
+            else if (type == MessageType.MSG_PUSH)
             {
                 List<Action<JsonObject>> handlers;
                 lock (sync)
