@@ -319,12 +319,7 @@ public class eSkyPlayerCameraEffectManager
     /// </summary>
     public PostProcessingBehaviour getComponentPostProcessingBehaviour()
     {
-        PostProcessingBehaviour behaviour = _baseCamera.GetComponent<PostProcessingBehaviour>();
-        if (behaviour == null)
-        {
-            behaviour = _baseCamera.gameObject.AddComponent<PostProcessingBehaviour>();
-            _added.Add(behaviour);
-        }
+        PostProcessingBehaviour behaviour = getOrAddComponent<PostProcessingBehaviour>();
         if (_profile == null)
         {
             _cameraProfile = behaviour.profile;
@@ -336,13 +331,21 @@ public class eSkyPlayerCameraEffectManager
 
     public ScreenOverlay getComponentScreenOverlayBehaviour()
     {
-        ScreenOverlay overlay = _baseCamera.GetComponent<ScreenOverlay>();
-        if (overlay == null)
+        return getOrAddComponent<ScreenOverlay>();
+    }
+
+    /// <summary>
+    /// The base camera's component of that type; one the manager adds is recorded for release.
+    /// </summary>
+    private T getOrAddComponent<T>() where T : Component
+    {
+        T component = _baseCamera.GetComponent<T>();
+        if (component == null)
         {
-            overlay = _baseCamera.gameObject.AddComponent<ScreenOverlay>();
-            _added.Add(overlay);
+            component = _baseCamera.gameObject.AddComponent<T>();
+            _added.Add(component);
         }
-        return overlay;
+        return component;
     }
 
     public Component addComponent(Type componentType)
