@@ -18,12 +18,11 @@ public static class LuaStart
         dir = dir ?? Folder();
         File.WriteAllText(Path.Combine(dir, "Main.lua"), mainLua);
         Engine.Reset();
-        string error = null;
-        System.Action<string, LogType> onLog = (m, t) => { if (t == LogType.Exception) error = m; };
-        Debug.Logged += onLog;
-        try { Program.Main(new[] { dir, "1" }); }
-        finally { Debug.Logged -= onLog; }
-        if (error != null) throw new LuaException(error);
+        using (ExceptionLog log = new ExceptionLog())
+        {
+            Program.Main(new[] { dir, "1" });
+            if (log.Message != null) throw new LuaException(log.Message);
+        }
         return AppFacade.Instance.GetManager<LuaManager>("LuaManager").State;
     }
 
@@ -33,4 +32,14 @@ public static class LuaStart
         object[] r = lua.DoString(chunk);
         return r.Length > 0 ? r[0] : null;
     }
+}
+
+/// <summary>While it lives, holds the last exception the engine logs.</summary>
+public sealed class ExceptionLog : System.IDisposable
+{
+    public string Message;
+
+    public ExceptionLog() { Debug.Logged += OnLog; }
+    void OnLog(string message, LogType type) { if (type == LogType.Exception) Message = message; }
+    public void Dispose() { Debug.Logged -= OnLog; }
 }

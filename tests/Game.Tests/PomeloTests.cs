@@ -69,10 +69,11 @@ public class PomeloTests
             Assert.Same(w, manager.GetWebPomeloClient("net"));
             a.Connect("127.0.0.1", server.TcpPort);
             Frames.Until(() => a.Host != null && server.Received.Count == 0 && Engine.frameCount > 0);
-            string error = null;
-            Debug.Logged += (m, t) => { if (t == LogType.Exception) error = m; };
-            UnityEngine.Object.DestroyImmediate(manager.gameObject);
-            Assert.Null(error);
+            using (ExceptionLog log = new ExceptionLog())
+            {
+                UnityEngine.Object.DestroyImmediate(manager.gameObject);
+                Assert.Null(log.Message);
+            }
         }
     }
 }

@@ -279,13 +279,12 @@ public class HotUpdateTests : IDisposable
         lua.GetFunction("update").Call(server.Url + "missing.json", 2);
         Frames.Until(() => ((string)lua.Eval("return happened()")).Contains("URLRequreFail"));
 
-        string error = null;
-        System.Action<string, LogType> onLog = (m, t) => { if (t == LogType.Exception) error = m; };
-        Debug.Logged += onLog;
-        File.WriteAllText(Path.Combine(files, "version.json"), "{ not json");
-        lua.GetFunction("update").Call(server.Url + "version.json", 2);
-        Frames.Until(() => error != null);
-        Debug.Logged -= onLog;
+        using (ExceptionLog log = new ExceptionLog())
+        {
+            File.WriteAllText(Path.Combine(files, "version.json"), "{ not json");
+            lua.GetFunction("update").Call(server.Url + "version.json", 2);
+            Frames.Until(() => log.Message != null);
+        }
         Assert.DoesNotContain("VersionAnalyse", (string)lua.Eval("return happened()"));
 
         Version(0);
