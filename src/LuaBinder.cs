@@ -16,6 +16,7 @@ public static class LuaBinder
         LuaFramework_LuaMonoBehaviourWrap.Register(L);
         LuaFramework_LuaStateMachineBehaviourWrap.Register(L);
         LuaFramework_PomeloClientExWrap.Register(L);
+        LuaFramework_PomeloManagerWrap.Register(L);
         LuaFramework_UpdateEventCodeWrap.Register(L);
         LuaFramework_UpdateManagerWrap.Register(L);
         LuaFramework_WebPomeloClientExWrap.Register(L);

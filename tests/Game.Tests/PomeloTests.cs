@@ -58,20 +58,20 @@ public class PomeloTests
     {
         using (PomeloServer server = new PomeloServer())
         {
-            LuaStart.Run(Module);
-            PomeloManager manager = AppFacade.Instance.GetManager<PomeloManager>("PomeloManager");
-            PomeloClientEx a = manager.CreatePomeloClient("net");
-            PomeloClientEx b = manager.CreatePomeloClient("other");
-            WebPomeloClientEx w = manager.CreateWebPomeloClient("net");
-            Assert.Equal((1, 2, 1), (a.Id, b.Id, w.Id));
-            Assert.Same(b, manager.GetPomeloClient("other"));
-            Assert.Same(a, manager.GetPomeloClient(1));
-            Assert.Same(w, manager.GetWebPomeloClient("net"));
-            a.Connect("127.0.0.1", server.TcpPort);
-            Frames.Until(() => a.Host != null && server.Received.Count == 0 && Engine.frameCount > 0);
+            LuaInterface.LuaState lua = LuaStart.Run(Module.Replace("function Main() end", @"function Main()
+                pm = LuaFramework.LuaHelperEx.GetPomeloManager()
+                a, b, w = pm:CreatePomeloClient('net'), pm:CreatePomeloClient('other'), pm:CreateWebPomeloClient('net')
+                a:Connect('127.0.0.1', " + server.TcpPort + ") end"));
+            Assert.Equal(new object[] { 1.0, 2.0, 1.0, true, true, true, true },
+                lua.DoString("return a.Id, b.Id, w.Id, pm:GetPomeloClient('other') == b, pm:GetPomeloClient(1) == a, pm:GetWebPomeloClient('net') == w, pm:GetWebPomeloClient(1) == w"));
+            Assert.Contains("invalid arguments to method: LuaFramework.PomeloManager.GetPomeloClient", (string)lua.Eval("return select(2, pcall(pm.GetPomeloClient, pm, {}))"));
+            Frames.Until(() => ((string)lua.Eval("return log()")).Contains("handshake"));
+            lua.DoString("pm:GetPomeloClient('net'):Request('area.join', '{\"a\":1}', function(route, data) reply = data end)");
+            Frames.Until(() => lua.Eval("return reply") != null);
+            Assert.Equal("{\"route\":\"area.join\",\"request\":{\"a\":1}}", lua.Eval("return reply"));
             using (ExceptionLog log = new ExceptionLog())
             {
-                UnityEngine.Object.DestroyImmediate(manager.gameObject);
+                UnityEngine.Object.DestroyImmediate(AppFacade.Instance.GetManager<PomeloManager>("PomeloManager").gameObject);
                 Assert.Null(log.Message);
             }
         }
