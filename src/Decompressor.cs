@@ -56,9 +56,11 @@ public class Decompressor
             decompressTask.exception = e;
         }
 
-        _tasks.Enqueue(decompressTask);
-
-        Run();
+        lock (_tasks)
+        {
+            _tasks.Enqueue(decompressTask);
+            Run();
+        }
         return decompressTask;
     }
 
@@ -74,6 +76,9 @@ public class Decompressor
 
     #region Private Methods
 
+    /// <summary>
+    /// 在 _tasks 锁内调用；工作线程在同一把锁内判定队列为空时把 _thread 置空
+    /// </summary>
     private void Run()
     {
         if(_thread == null || !(_thread.IsAlive))
@@ -95,7 +100,11 @@ public class Decompressor
     /// </summary>
     private void DecompressProc()
     {
-        DecompressTask task = _tasks.Dequeue();
+        DecompressTask task;
+        lock (_tasks)
+        {
+            task = _tasks.Dequeue();
+        }
         if (task.exception == null)
         {
             try
@@ -140,7 +149,7 @@ public class Decompressor
                     }
                 }
 
-                if (_tasks.Count == 0)
+                if (Ended())
                 {
                     OnDecompressSuccessCallback();
                 }
@@ -158,6 +167,22 @@ public class Decompressor
         else
         {
             OnDecompressFailCallback(task, task.exception);
+        }
+    }
+
+    /// <summary>
+    /// 队列为空时本工作线程结束，之后的任务由 Run 另起线程
+    /// </summary>
+    private bool Ended()
+    {
+        lock (_tasks)
+        {
+            if (_tasks.Count > 0)
+            {
+                return false;
+            }
+            _thread = null;
+            return true;
         }
     }
 

@@ -131,10 +131,11 @@ return tolua
             BeginClass(typeof(object), null, "Object");
             RegFunction("__tostring", ToLua.op_ToString);
             EndClass();
-            // C# arrays: Length, arr[i] (from 0, as in C#) and ToTable (a Lua list from 1).
+            // C# arrays: Length, arr[i] (from 0, as in C#), ToTable (a Lua list from 1) and tostring.
             BeginClass(typeof(Array), typeof(object));
             RegVar("Length", ArrayLength, null);
             RegFunction("ToTable", ArrayToTable);
+            RegFunction("__tostring", ToLua.op_ToString);
             EndClass();
             PushRef(toluaRef); lua.GetField(-1, "indexer"); lua.Remove(-2);
             PushRef(classRefs[typeof(Array)]);

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using LuaFramework;
@@ -128,23 +130,35 @@ public class UpdateTests
     {
         string root = Folders();
         LuaStart.Run("");
-        File.WriteAllBytes(root + "/1.zip", Zip(("one.txt", "1")));
-        File.WriteAllBytes(root + "/2.zip", Zip(("two/two.txt", "2")));
+        File.WriteAllBytes(root + "/one.zip", Zip(("one.txt", "1")));
+        File.WriteAllBytes(root + "/two.zip", Zip(("two/two.txt", "2")));
+        File.WriteAllBytes(root + "/three.zip", Zip(("three.txt", "3")));
         File.WriteAllBytes(root + "/bad.zip", Zip(("../x.txt", "3")));
-        Decompressor d = new Decompressor(root + "/unzipped");
         List<string> events = new List<string>();
         int mainThread = Thread.CurrentThread.ManagedThreadId;
-        d.onDecompressTaskSuccess = id => events.Add(id + (Thread.CurrentThread.ManagedThreadId == mainThread ? "" : "!"));
-        d.onDecompressSuccess = () => events.Add("all");
-        d.onDecompressFail = (id, e) => events.Add("fail " + id);
-        d.CreateDecompressTask("one", root + "/1.zip");
-        Frames.Until(() => events.Count >= 1);
-        d.CreateDecompressTask("two", root + "/2.zip");
-        Frames.Until(() => events.Count >= 2);
+        Decompressor d = null;
+        // Each round queues the three in a row, a little further apart, so that a task meets the
+        // worker at each point of its ending.
+        for (int round = 0; round < 100; round++)
+        {
+            d = new Decompressor(root + "/unzipped" + round);
+            events.Clear();
+            d.onDecompressTaskSuccess = id => events.Add(id + (Thread.CurrentThread.ManagedThreadId == mainThread ? "" : "!"));
+            d.onDecompressSuccess = () => events.Add("all");
+            d.onDecompressFail = (id, e) => events.Add("fail " + id);
+            foreach (string id in new[] { "one", "two", "three" })
+            {
+                for (Stopwatch apart = Stopwatch.StartNew(); apart.Elapsed.TotalMilliseconds < round * 0.02;) { }
+                d.CreateDecompressTask(id, root + "/" + id + ".zip");
+            }
+            Frames.Until(() => events.Count >= 3);
+            Assert.Equal("1 2 3", string.Join(" ", new[] { "one.txt", "two/two.txt", "three.txt" }.Select(f => File.ReadAllText(root + "/unzipped" + round + "/" + f))));
+            Assert.Equal("all", events[2]);
+            Assert.All(events.Take(2), e => Assert.Contains(e, new[] { "one", "two", "all" }));
+        }
         d.CreateDecompressTask("bad", root + "/bad.zip");
-        Frames.Until(() => events.Count >= 3);
-        Assert.Equal(new[] { "all", "all", "fail bad" }, events);
-        Assert.Equal("2", File.ReadAllText(root + "/unzipped/two/two.txt"));
+        Frames.Until(() => events.Count >= 4);
+        Assert.Equal("fail bad", events[3]);
         Assert.False(File.Exists(root + "/x.txt"));
     }
 
