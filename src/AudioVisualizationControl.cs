@@ -200,13 +200,13 @@ public class AudioVisualizationControl : MonoBehaviour
 				// Moving the centre by half the growth keeps one face fixed, so the object appears
 				// to extend only toward negative X. The Bidirection cases skip this and grow about
 				// the centre.
-				gameObject.transform.localPosition = new Vector3(selfTransform.position.x - (newScale + originalScale.x - orivalus)/2,selfTransform.position.y,selfTransform.position.z);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x - (newScale + originalScale.x - orivalus)/2,selfTransform.localPosition.y,selfTransform.localPosition.z);
 			}
 			else if (scaleDirection == TransformDirection.xPositive)
 			{
 				// Shifting by half the growth toward positive X keeps the opposite face in place.
 				// Example: growth 0.4 moves the centre by 0.2.
-				gameObject.transform.localPosition = new Vector3(selfTransform.position.x + (newScale + originalScale.x - orivalus)/2,selfTransform.position.y,selfTransform.position.z);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x + (newScale + originalScale.x - orivalus)/2,selfTransform.localPosition.y,selfTransform.localPosition.z);
 			}
 			break;
 			
@@ -217,14 +217,14 @@ public class AudioVisualizationControl : MonoBehaviour
 			gameObject.transform.localScale = new Vector3(selfTransform.localScale.x, newScale + originalScale.y, selfTransform.localScale.z);
 			if (scaleDirection == TransformDirection.yNegative)
 			{
-				// Same half-growth shift as on X, toward negative Y. It reads world position and
-				// writes local position, so the two agree only when the parent has no offset.
-				gameObject.transform.localPosition = new Vector3(selfTransform.position.x,selfTransform.position.y - (newScale + originalScale.y - orivalus)/2,selfTransform.position.z);
+				// Same half-growth shift as on X, toward negative Y. It reads and writes local
+				// position, so the parent's offset is not added again.
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y - (newScale + originalScale.y - orivalus)/2,selfTransform.localPosition.z);
 			}
 			else if (scaleDirection == TransformDirection.yPositive)
 			{
 				// Default direction: the base stays put and the object grows upward.
-				gameObject.transform.localPosition = new Vector3(selfTransform.position.x,selfTransform.position.y + (newScale + originalScale.y - orivalus)/2,selfTransform.position.z);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y + (newScale + originalScale.y - orivalus)/2,selfTransform.localPosition.z);
 			}
 			break;
 			
@@ -236,12 +236,12 @@ public class AudioVisualizationControl : MonoBehaviour
 			if (scaleDirection == TransformDirection.zNegative)
 			{
 				// Half-growth shift toward negative Z.
-				gameObject.transform.localPosition = new Vector3(selfTransform.position.x,selfTransform.position.y,selfTransform.position.z - (newScale + originalScale.z - orivalus)/2);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y,selfTransform.localPosition.z - (newScale + originalScale.z - orivalus)/2);
 			}
 			else if (scaleDirection == TransformDirection.zPositive)
 			{
 				// Half-growth shift toward positive Z.
-				gameObject.transform.localPosition = new Vector3(selfTransform.position.x,selfTransform.position.y,selfTransform.position.z + (newScale + originalScale.z - orivalus)/2);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y,selfTransform.localPosition.z + (newScale + originalScale.z - orivalus)/2);
 			}
 			break;
 		

@@ -22,11 +22,14 @@ public class AudioTests
         AudioVisualizationManager manager = AudioVisualizationManager.GetInstance();
         AudioSource music = manager.gameObject.AddComponent<AudioSource>();
         manager.Audio = music;
+        GameObject stage = new GameObject("stage");
+        stage.transform.position = new Vector3(0, 5, 0);
         GameObject bar = new GameObject("bar");
+        bar.transform.SetParent(stage.transform, false);
         bar.AddComponent<AudioVisualizationControl>();
         Engine.Run(5);
         Assert.Equal(1f, bar.transform.localScale.y);
-        Assert.Equal(0f, bar.transform.position.y);
+        Assert.Equal(0f, bar.transform.localPosition.y);
 
         // 86 Hz falls in bin 1 of the manager's 256-bin spectrum: the low band.
         music.clip = Sine(44100, 44100f / 512, 0.8f, 2f);
@@ -34,7 +37,7 @@ public class AudioTests
         Engine.Run(3);
         float grown = bar.transform.localScale.y - 1f;
         Assert.True(grown > 0.05f, "scale " + bar.transform.localScale.y);
-        Assert.Equal(grown / 2, bar.transform.position.y, 3);
+        Assert.Equal(grown / 2, bar.transform.localPosition.y, 3);
         Assert.Equal(1f, bar.transform.localScale.x);
     }
 
