@@ -30,8 +30,8 @@ public class BackgroundWatch
             {
                 if ((DateTime.Now - start).TotalSeconds > _interval)
                 {
-                    // Runs on the background thread and fires at most once per Start.
-                    LuaFramework.Util.CallMethod(module, "disconnect");
+                    // Runs on the main thread and fires at most once per Start.
+                    UnityThreadHelper.Dispatcher.Dispatch(() => LuaFramework.Util.CallMethod(module, "disconnect"));
                     break;
                 }
             }

@@ -197,10 +197,13 @@ public class UpdateTests
         BackgroundWatch watch = new BackgroundWatch();
         watch.Start("net", 0.1f);
         Thread.Sleep(500);
+        Assert.Null(lua.Eval("return cut"));
+        Engine.Step();
         Assert.Equal(1.0, lua.Eval("return cut"));
         watch.Start("net", 0.2f);
         watch.Stop();
         Thread.Sleep(400);
+        Engine.Step();
         Assert.Equal(1.0, lua.Eval("return cut"));
     }
 }
