@@ -86,7 +86,15 @@ public class BigDataReader
             //如果没有加载的BigData
             if (!_bigDatas.Contains(datasnow[i]))
             {
-                uint newCount = readOneBigData(datasnow[i]);
+                uint newCount;
+                try
+                {
+                    newCount = readOneBigData(datasnow[i]);
+                }
+                catch (IOException)
+                {
+                    newCount = 0;
+                }
 
                 // Counts are ORed rather than added, so the result only reliably tells zero from
                 // non-zero.
@@ -243,9 +251,18 @@ public class BigDataReader
         // On Android the bundled index comes from the native side since the package contents are
         // not plain files; outer archives are still read as files.
         readOneBigDataAndroid();
-        for (int i = 0; i < fileList.Count; i++)
+        try
         {
-            readOneBigData(fileList[i]);
+            for (int i = 0; i < fileList.Count; i++)
+            {
+                readOneBigData(fileList[i]);
+            }
+        }
+        catch (IOException e)
+        {
+            Util.Log("openBigDataAndroid Error");
+            Debug.LogError(e.StackTrace);
+            return false;
         }
         return true;
     }
@@ -297,7 +314,7 @@ public class BigDataReader
         {
             Util.Log("readOneBigData Error");
             Debug.LogError(ex.Message);
-            return 0;
+            throw;
         }
     }
 
@@ -326,17 +343,16 @@ public class BigDataReader
             fi.size = BytesReader.ReadUInt32(idxBuf, ref pos);
             fi.fName = BytesReader.ReadString(idxBuf, ref pos);
             fi.offsetEx = BytesReader.ReadUInt32(idxBuf, ref pos);
-            // Later entries replace earlier ones with the same name, across all archives.
-            _fileMap[fileName] = fi;
-
             //安卓不预先读取
             if (!fr.isAndroid)
             {
                 string folder = Path.GetDirectoryName(fr.bdRoot);
                 // Opens every archive the entries point to now, so a missing data archive throws
-                // during index reading.
+                // during index reading, before its entry is recorded.
                 OpenBDFileStream(folder, fi.bdName);
             }
+            // Later entries replace earlier ones with the same name, across all archives.
+            _fileMap[fileName] = fi;
         }
 
         return total;

@@ -86,6 +86,11 @@ public class UpdateTests
         res.RefreshBigData();
         res.LoadAsset<TextAsset>("ui/new.ab", new[] { "new" }, objs => text = ((TextAsset)objs[0]).text);
         Assert.Equal("published later", text);
+
+        WriteArchive(Util.DataPath + "BD9.dat", ("ui/lost.ab", Zip(("lost.txt", "data in a missing archive"))));
+        File.Move(Util.DataPath + "BD9.dat", Util.DataPath + "BD3.dat");
+        res.RefreshBigData();
+        res.LoadAsset<TextAsset>("ui/lost.ab", new[] { "lost" }, objs => Assert.Empty(objs));
     }
 
     [Fact]
