@@ -51,8 +51,7 @@ public class BlendShapeFrame
 	}
 
     /// <summary>
-    /// Indexed by position in frameWeights, which grows by one per frame per combined mesh, so the
-    /// index only matches a frame index for the first mesh combined.
+    /// Indexed by frame index; frameWeights keeps the first weight seen for each frame index.
     /// </summary>
     public float GetBlendShapeFrameWeight (int frameIndex
         )
@@ -156,7 +155,9 @@ public class BlendShapeFrame
 
 				float frameWeight = mesh.GetBlendShapeFrameWeight (i, j);
 
-				blendShape.frameWeights.Add (frameWeight);
+				if (j >= blendShape.frameWeights.Count) {
+					blendShape.frameWeights.Add (frameWeight);
+				}
 			}
 
 			// Keeps the largest frame count seen, so CombineTo writes that many frames for each
