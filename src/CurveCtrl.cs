@@ -281,6 +281,10 @@ public class CurveCtrl : MonoBehaviour
     public Vector2[] GetCtrlPoints()
     {
         CurveDraw draw = getMainLine();
+        if (draw == null)
+        {
+            return null;
+        }
         Vector2[] points = draw.GetLocalPoint2Ds();
         //控制点值
         Vector2[] ratios = new Vector2[2];
