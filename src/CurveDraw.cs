@@ -188,12 +188,12 @@ public class CurveDraw
     }
 
     /// <summary>
-    /// The buffer is sized only on the first call, so if the path length changes later (straight
-    /// versus curve), the next call can overrun or return stale entries.
+    /// The buffer is reallocated whenever the path length changes (straight versus curve), and
+    /// reused otherwise.
     /// </summary>
     public Vector2[] GetPathPoint2Ds()
     {
-        if (_pathPoint2Ds == null)
+        if (_pathPoint2Ds == null || _pathPoint2Ds.Length != _pathPoint3Ds.Length)
             _pathPoint2Ds = new Vector2[_pathPoint3Ds.Length];
         for(int i=0;i< _pathPoint3Ds.Length;i++)
         {
