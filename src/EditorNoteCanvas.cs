@@ -75,7 +75,7 @@ public class EditorNoteCanvas : NoteCanvasBase
                 else
                 {
                     float linePosX = rect.x + rect.width / 2F;
-                    float linePosY = rect.y + height;
+                    float linePosY = rect.y + cellHeight - 2F + height;
                     gridPanelNote.tail.points2[0] = new Vector2(linePosX, linePosY);
 
                     gridPanelNote.tail.points2[1] = new Vector2(linePosX, rect.y + rect.height);
