@@ -48,7 +48,18 @@ namespace Effects
 
         protected virtual void OnDisable()
         {
-            post.enabled = false;
+            bool otherEnabled = false;
+            foreach (EffectBase effect in GetComponents<EffectBase>())
+            {
+                if (effect != this && effect.isActiveAndEnabled)
+                {
+                    otherEnabled = true;
+                }
+            }
+            if (!otherEnabled)
+            {
+                post.enabled = false;
+            }
             this.enabled = false;
         }
 
