@@ -62,12 +62,12 @@ namespace Effects
         }
 
         /// <summary>
-        /// mode is taken as one-based: 1 maps to the first VignetteModel.Mode value.
+        /// mode is taken as zero-based: 0 maps to the first VignetteModel.Mode value.
         /// </summary>
         public override void Validate()
         {
             var vignette = _model.settings;
-            vignette.mode = (VignetteModel.Mode)(this.mode - 1);
+            vignette.mode = (VignetteModel.Mode)this.mode;
 
             //加入灰度值,所以去掉颜色设置,直接设置全部颜色
             var col = vignette.color;
