@@ -291,6 +291,7 @@ public class GAvatarShow : IDisposable
         // The camera renders only this preview's layer, so other previews and the scene stay out
         // of the texture.
         _camera.cullingMask = 1 << _layer;
+        _camera.clearFlags = CameraClearFlags.SolidColor;
         _camera.backgroundColor = new Color(0, 0, 0, 0);
         _camera.allowHDR = false;
     
