@@ -53,6 +53,7 @@ public class GLabelTween : GLabel
         _textFormat = _gTextField.textFormat;
         // Centres the title vertically: height 40 and text height 20 give y = 10.
         _gTextField.y = (height - _gTextField.height) / 2f;
+        _labelStartX = _gTextField.x;
     }
 
     private void _addCallback()
