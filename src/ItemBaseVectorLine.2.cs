@@ -244,7 +244,7 @@ public class ItemBaseVectorLine : ItemBase {
 				this.endPosition = new Vector2(endPos.x,endPos.y);
 				//update offsetXRelativeParent
 				if(this.parent != null && this.parent.timeLineCtrl != null){
-					offsetXRelativeParent = startTime + (this.timeLineCtrl.trackTitleLength - this.parent.getBoundingBox().x)/ this.timeLineCtrl.timeFactor;
+					offsetXRelativeParent = (startPos.x - this.parent.getBoundingBox().x)/ this.timeLineCtrl.timeFactor;
 				}
 			}
 		}else{
@@ -253,7 +253,7 @@ public class ItemBaseVectorLine : ItemBase {
 				this.endPosition = new Vector2(endPos.x,endPos.y);
 				//update offsetXRelativeParent
 				if(this.parent != null && this.parent.timeLineCtrl != null){
-					offsetXRelativeParent = startTime + (this.timeLineCtrl.trackTitleLength - this.parent.getBoundingBox().y)/ this.timeLineCtrl.timeFactor;
+					offsetXRelativeParent = (startPos.y - this.parent.getBoundingBox().y)/ this.timeLineCtrl.timeFactor;
 				}
 			}
 		}
