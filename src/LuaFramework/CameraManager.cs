@@ -175,9 +175,9 @@ namespace LuaFramework
             {
                 // Enter, leave and play completion from animation events arrive here;
                 // _onClipEndImmediately calls the same handlers when no clip plays.
-                _animationEventReciver.onEnterEnd += _enterEnd;
-                _animationEventReciver.onLeaveEnd += _leaveEnd;
-                _animationEventReciver.onPlayEnd += _playEnd;
+                _animationEventReciver.onEnterEnd += () => _onClipEndImmediately(ClipType.ENTER);
+                _animationEventReciver.onLeaveEnd += () => _onClipEndImmediately(ClipType.LEAVE);
+                _animationEventReciver.onPlayEnd += () => _onClipEndImmediately(ClipType.COMMON);
             }
         }
 
@@ -578,6 +578,10 @@ namespace LuaFramework
 
             // The scheme is stored before its start handler runs, because setJoystick and
             // closeMovable read _moveType to decide what to attach or remove.
+            if (_closeMoveFuncs.ContainsKey(_moveType))
+            {
+                _closeMoveFuncs[_moveType]();
+            }
             _moveType = moveType;
             if (_activeMoveFuncs.ContainsKey(_moveType))
             {

@@ -123,6 +123,7 @@ public class CameraTests
         GComponent pad = new GComponent();
         pad.SetSize(100, 100);
         JoystickModule joystick = new JoystickModule(pad);
+        cm.activeMovable();
         cm.activeJoystick();
         cm.setJoystick(joystick, 10f);
         Vector3 at = camera.transform.position;
@@ -141,6 +142,15 @@ public class CameraTests
         Engine.Run(40);
         moved = camera.transform.position;
         Engine.Run(10);
+        Assert.Equal(moved, camera.transform.position);
+
+        // Switching from gestures to the joystick dropped the gesture listeners, so a touch after closing moves nothing.
+        cm.closeMovable();
+        using (ExceptionLog log = new ExceptionLog())
+        {
+            Touch(new Vector3(Screen.width / 2, Screen.height / 2), new Vector3(Screen.width / 2 + 200, Screen.height / 2));
+            Assert.Null(log.Message);
+        }
         Assert.Equal(moved, camera.transform.position);
     }
 }
