@@ -27,6 +27,7 @@ namespace LuaFramework {
         private TweenCallback _cameMove;
         private Tweener _doMove;                    //摄像机移动tween
         private Tweener _doLookAt;                    //摄像机旋转tween
+        private Tweener _doMoveTo;
 
         public CameraMotionDriver(Camera camera, TweenCallback cameMove = null) {
             _mainCamera = camera;
@@ -55,7 +56,7 @@ namespace LuaFramework {
         }
 
         public void reset() {
-            // Throws if called before endMove has ever created the slow-down tween.
+            // Does nothing until endMove has created the slow-down tween.
             _endSlowDownTweener.Kill(false);
         }
 
@@ -103,6 +104,7 @@ namespace LuaFramework {
         }
 
         public void focusToObject(Transform targetTranform, Vector3 offset, CameraActionHodler<Transform> moveCompleteCallback) {
+            killTween();
             Vector3 targetPos = targetTranform.position;
             Transform pos = targetTranform.Find("cameraPos");
             Vector3 camPosition;
@@ -134,7 +136,8 @@ namespace LuaFramework {
 
         public void moveToPosition(Vector3 position, float time, CameraActionHodler<Vector3> moveCompleteCallback) {
             Vector3 target = clampPosition(position);
-            _mainCamera.transform.DOMove(target, time).OnUpdate(cameraUpdate).onComplete = () => { moveCompleteCallback(target); };
+            _doMoveTo = _mainCamera.transform.DOMove(target, time).OnUpdate(cameraUpdate);
+            _doMoveTo.onComplete = () => { _doMoveTo = null; moveCompleteCallback(target); };
         }
 
         public void moveToPositionImmediately(Vector3 position) {
@@ -146,6 +149,10 @@ namespace LuaFramework {
         public void setCameraPosition(Vector3 position) {
             reset();
             killTween();
+            if (_doMoveTo != null) {
+                _doMoveTo.Kill(false);
+                _doMoveTo = null;
+            }
             _mainCamera.transform.position = position;
             this.cameraUpdate();
         }
