@@ -209,7 +209,7 @@ namespace Lyric
         {
             // "<0,300,0>Hi" splits into "", "0", "300", "0", "Hi"; word times are relative to the
             // sentence start and must fit in short.
-            string[] infos = Regex.Split(wordInfo, @"[<,>]");
+            string[] infos = new Regex(@"[<,>]").Split(wordInfo, 5);
             return new KWord() // 需要考虑话首的<，所以第一个元素是空字符串
             {
                 time = short.Parse(infos[1]),

@@ -67,6 +67,10 @@ public class LyricTests
         Assert.Equal(new[] { "a", "bc" }, seen.words);
         Assert.Equal("b", seen.GetCurrentWords(1, true));
         Assert.Null(seen.GetCurrentWords(1, false));
+        krc = new KRC();
+        krc.Parse("[0,300]<0,300,0>Oh, no>");
+        new KRCPlayer(krc, 0, l => seen = l, null);
+        Assert.Equal(new[] { "Oh, no>" }, seen.words);
         Assert.Equal("a\nb", KRCPlayer.H2V("ab"));
     }
 }
