@@ -82,8 +82,7 @@ public class Morph : MonoBehaviour
     }
 
     /// <summary>
-    /// Changes _currentClip but not _currentClipTime, so the stop time still comes from the clip
-    /// last assigned through the clip property.
+    /// Changes _currentClip and _currentClipTime, so the stop time comes from the named clip.
     /// </summary>
     public bool play(string clipName)
     {
@@ -92,6 +91,7 @@ public class Morph : MonoBehaviour
             _isPlaying = true;
             _timer = 0;
             _currentClip = _clips[clipName];
+            _currentClipTime = _currentClip.time;
             return true;
         }
         else
