@@ -40,7 +40,7 @@ public class JsonData : IEnumerable
     }
     public JsonData(long  number)
     {
-        _jsonNode = new SimpleJSON.JSONData((float)number);
+        _jsonNode = new SimpleJSON.JSONData((double)number);
         _jsonType = JsonType.Long;
     }
     public JsonData(object obj)
@@ -71,7 +71,7 @@ public class JsonData : IEnumerable
         }
         if (obj is long)
         {
-            _jsonNode = new SimpleJSON.JSONData((float)(long)obj);
+            _jsonNode = new SimpleJSON.JSONData((double)(long)obj);
             _jsonType = JsonType.Long;
             return;
         }
@@ -112,7 +112,8 @@ public class JsonData : IEnumerable
 
     static public explicit operator long(JsonData data)
     {
-        return data._jsonNode.AsInt;
+        long result;
+        return long.TryParse(data._jsonNode.Value, out result) ? result : (long)data._jsonNode.AsDouble;
     }
 
     static public explicit operator string(JsonData data)
@@ -347,9 +348,11 @@ public class JsonData : IEnumerable
     }
 
     /// <summary>
-    /// Enumeration goes through the object view of the node.
+    /// Enumeration goes through the array or the object view of the node.
     /// </summary>
     public IEnumerator GetEnumerator(){
+        if (_jsonNode is SimpleJSON.JSONArray)
+            return _jsonNode.AsArray.GetEnumerator();
         return  _jsonNode.AsObject.GetEnumerator();
     }
 
