@@ -15,7 +15,7 @@ public class ParticleManager {
             // later are not picked up until a different prefab is set.
             if (_prefab != value) {
                 _prefab = value;
-                initComponentsList ();
+                if (_prefab != null) initComponentsList ();
             }
         }
     }
