@@ -49,6 +49,7 @@ namespace RalriVel.USpeak.Core
         }
         public static void StopAll()
         {
+            Cleanup();
             foreach (AudioSource source in audioPool) {
                 source.Stop();
             }
