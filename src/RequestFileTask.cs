@@ -56,8 +56,10 @@ public class RequestFileTask : HTTPTaskDownloadBase
                     }
                     Debug.LogError(s);
                 }
-                // Copies into a buffer sized from Content-Length; a body larger than that header
-                // would overflow it.
+                // Copies into a buffer sized from Content-Length; it grows when the body is larger
+                // than that header or the header is missing.
+                if (_buffer == null || _buffer.Length < _currentReceivedLength + dataLength)
+                    Array.Resize(ref _buffer, _currentReceivedLength + dataLength);
                 Buffer.BlockCopy(data, 0, _buffer, _currentReceivedLength, dataLength);
             }     
 
@@ -115,6 +117,7 @@ public class RequestFileTask : HTTPTaskDownloadBase
 
         for (int i = 0; i < RetryTimes; ++i)
         {
+            TaskState = TaskStateType.RUNNING;
             using (_www = new UnityWebRequest())
             {
                 try
