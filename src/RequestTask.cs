@@ -19,6 +19,7 @@ public class RequestTask : HTTPTaskDownloadBase
 
         for (int i = 0; i < RetryTimes; ++i)
         {
+            TaskState = TaskStateType.RUNNING;
             using (_www = new UnityWebRequest())
             {
                 try

@@ -73,6 +73,24 @@ public class HttpTests : IDisposable
             Frames.Until(() => cancelled != null);
             Assert.True(cancelled.HasError);
             Assert.Contains("abort", cancelled.ErrorString, StringComparison.OrdinalIgnoreCase);
+
+            // The first attempt times out and the retry is answered: the task is done.
+            TcpListener late = new TcpListener(IPAddress.Loopback, 0);
+            late.Start();
+            url = "http://127.0.0.1:" + ((IPEndPoint)late.LocalEndpoint).Port + "/x";
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                using TcpClient first = late.AcceptTcpClient(), second = late.AcceptTcpClient();
+                second.GetStream().Read(new byte[4096], 0, 4096);
+                second.GetStream().Write(System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok"));
+            });
+            HTTPTaskBase retried = null;
+            WebRequestUtil.Request(url, t => retried = t, 2, 1f);
+            Frames.Until(() => retried != null);
+            Assert.Equal(HTTPTaskBase.TaskStateType.DONE, retried.TaskState);
+            Assert.False(retried.HasError);
+            Assert.Equal("ok", retried.Text);
+            late.Stop();
         }
         finally { silent.Stop(); }
     }
