@@ -64,6 +64,7 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 	private int _combineAtlasPadding;
 	private Mesh _sharedMesh;
 	private Material[] _materials;
+	private Texture2D _atlas;
 
 	#region LIFECYCLE
 
@@ -497,10 +498,12 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 						tMaterialList.Add(tMaterial);
 						clearMaterialList.Add(tMaterial);
 						hasCombineTexture = true;
+					} else {
+						tMaterialList.Add(material);
 					}
 				}
 				// Replacement materials are used only if at least one material matched a texture
-				// holder name; then unmatched materials of that sub-item are left out.
+				// holder name; then unmatched materials of that sub-item keep their original material.
 				if(hasCombineTexture) { 
 					materialList.AddRange(tMaterialList);
 				} else {
@@ -530,6 +533,7 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 				// equalling the combined vertex count.
 				Vector2[] uvs = PackTextures(textureList, uvsList, out atlas);
 				_material.mainTexture = atlas;
+				_atlas = atlas;
 				renderer.material = _material;
 				renderer.sharedMesh.uv = uvs;
 			}
@@ -560,6 +564,10 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 				Destroy(material);
 			}
 			_materials = null;
+		}
+		if (_atlas != null) {
+			Destroy(_atlas);
+			_atlas = null;
 		}
 	}
   
@@ -602,16 +610,16 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 
 	private void LateUpdate() {
 		foreach (var attachment in _extraAttachmentList) {
-			if (attachment.isAttachOnBone) continue;
+			if (attachment.isAttachOnBone || attachment.itemObject == null) continue;
 			attachFollowDriver.follow(attachment.itemObject.transform, attachment.followInfo);
 		}
 		foreach (var attachment in _attachmentList) {
-			if (attachment.isAttachOnBone) continue;
+			if (attachment.isAttachOnBone || attachment.itemObject == null) continue;
 			attachFollowDriver.follow(attachment.itemObject.transform, attachment.followInfo);
 		}
 		foreach (var combineItem in _combineItemList) {
 			foreach (var attachment in combineItem.extraItemList) {
-				if (attachment.isAttachOnBone) continue;
+				if (attachment.isAttachOnBone || attachment.itemObject == null) continue;
 				attachFollowDriver.follow (attachment.itemObject.transform, attachment.followInfo);
 			}
 		}
@@ -670,8 +678,8 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 				boneTransform = bones[0];
 				attachment.isAttachOnBone = true;
 			} else {
-				Transform node = rootBone.parent.Find(_extraItemNodeName);
-				boneTransform = node;
+				Transform node = string.IsNullOrEmpty(_extraItemNodeName) ? null : rootBone.parent.Find(_extraItemNodeName);
+				boneTransform = node != null ? node : rootBone.parent;
 				attachment.isAttachOnBone = false;
 			}
 			// With no resolved bones the item follows the node it is parented to.
