@@ -78,7 +78,10 @@ public class ThirdPersonUserControl : MonoBehaviour
                 m_CameraHook = value;
                 // Height of the hook above the point camDistance behind the character along the
                 // hook's forward; e.g. character y 0, hook y 3, level forward gives 3.
-                lookAtOffset.y = (m_CameraHook.position - (transform.position - m_CameraHook.forward * camDistance)).y;
+                if (m_CameraHook != null)
+                {
+                    lookAtOffset.y = (m_CameraHook.position - (transform.position - m_CameraHook.forward * camDistance)).y;
+                }
             }
         }
     }
@@ -231,6 +234,10 @@ public class ThirdPersonUserControl : MonoBehaviour
         {
             //把控点设置为摄像机
             var hook = m_CameraHook == null ? m_Cam : m_CameraHook;
+            if (hook == null)
+            {
+                return;
+            }
             //设置look的焦点
             var lookPoint = transform.position + lookAtOffset;
             //让摄像机看向焦点
