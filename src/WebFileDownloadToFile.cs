@@ -556,9 +556,17 @@ public class WebFileDownloadToFile
 					}
 					else
 					{
-						string text = File.ReadAllText(_configFilePath);
-						Debug.LogError(text);
-						_confData = JsonMapper.ToObject(text);
+						try
+						{
+							string text = File.ReadAllText(_configFilePath);
+							Debug.LogError(text);
+							_confData = JsonMapper.ToObject(text);
+						}
+						catch (Exception)
+						{
+							fileStream.Close();
+							return _CreateNewDownloadPart();
+						}
 						if (!_confData.IsArray || _confData.Count != _checkCode.Length)
 						{
 							Debug.LogError("json type: " + _confData.GetJsonType());

@@ -132,6 +132,16 @@ public class HttpTests : IDisposable
         Assert.Equal(WebFileDownloadToFile.ERROR_CODE.OK, again.ErrorCode);
         Assert.Equal(data, File.ReadAllBytes(resumed));
         Assert.Equal(5000, server.BytesServed - before);
+
+        // A cut-off progress file starts the download anew.
+        string cut = Path.Combine(root, "out", "cut.bin");
+        File.WriteAllBytes(cut + ".temp", half);
+        File.WriteAllText(cut + ".dcf", "[{\"startPos\":");
+        WebFileDownloadToFile anew = new WebFileDownloadToFile();
+        anew.DownloadFile(server.Url + "data.bin", null, cut, ranges, null, null);
+        Frames.Until(() => anew.IsDone);
+        Assert.Equal(WebFileDownloadToFile.ERROR_CODE.OK, anew.ErrorCode);
+        Assert.Equal(data, File.ReadAllBytes(cut));
     }
 
     [Fact]
