@@ -34,6 +34,7 @@ public class PostDataTask : HTTPTaskUploadBase
 
         for (int i = 0; i < RetryTimes; ++i)
         {
+            TaskState = TaskStateType.RUNNING;
             using (_www = new UnityWebRequest())
             {
                 try
