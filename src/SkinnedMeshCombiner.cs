@@ -187,9 +187,9 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 		if (bone != null) {
 			_AddCombineItem(item, meshMask);
 		} else {
-			// Attachments use the mask as a follow type; 0 becomes 63, which _AttachBone treats as
-			// "parent directly to a single bone".
-			_AddAttachment(item, meshMask == 0 ? 63 : meshMask, showLevel);
+			// Attachments use the mask as a follow type; 0 becomes the default, which _AttachBone
+			// treats as "parent directly to a single bone".
+			_AddAttachment(item, meshMask == 0 ? AttachFollowType.DEFAUTL : meshMask, showLevel);
 		}
 	}
 
@@ -360,7 +360,7 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 			while (child.parent != item.transform) {
 				child = child.parent;
 			}
-			AddAttachment(item.gameObject, child.name, 63);
+			AddAttachment(item.gameObject, child.name, AttachFollowType.DEFAUTL);
 		} else {
 			List<SkinnedMeshAttachment> removeList = new List<SkinnedMeshAttachment>();
 
@@ -587,15 +587,15 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 	}
 
 	public void AddExtraAttachment(GameObject item, string[] attachBoneNames, Vector3 positionOffset, Vector3 rotationOffset) {
-		AddExtraAttachment(item, attachBoneNames, 63, positionOffset, rotationOffset);
+		AddExtraAttachment(item, attachBoneNames, AttachFollowType.DEFAUTL, positionOffset, rotationOffset);
 	}
 
 	public void AddExtraAttachment(GameObject item, Vector3 positionOffset, Vector3 rotationOffset) {
-		AddExtraAttachment(item, null, 63, positionOffset, rotationOffset);
+		AddExtraAttachment(item, null, AttachFollowType.DEFAUTL, positionOffset, rotationOffset);
 	}
 
 	public void AddAttachmentXZRotationFrozen(GameObject item, string[] attachBoneNames, Vector3 positionOffset, Vector3 rotationOffset, Transform lookAtTarget,  bool isInstantiation, bool isAttachOnBone) {
-		AddExtraAttachment(item, attachBoneNames, 23, positionOffset, rotationOffset, lookAtTarget, false, isInstantiation, isAttachOnBone, null);
+		AddExtraAttachment(item, attachBoneNames, AttachFollowType.FROZEN_XZ_ROTATION, positionOffset, rotationOffset, lookAtTarget, false, isInstantiation, isAttachOnBone, null);
 	}
 
 	public void SetMainSpace(Transform trans) {
@@ -672,9 +672,9 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 				}
 			}
 			attachment.bones = bones.ToArray();
-			// Only a single resolved bone with follow type 63 parents the object to the bone;
+			// Only a single resolved bone with the default follow type parents the object to the bone;
 			// everything else is moved each frame by the follow driver in LateUpdate.
-			if (bones.Count == 1 && attachment.followInfo.followType == 63) {
+			if (bones.Count == 1 && attachment.followInfo.followType == AttachFollowType.DEFAUTL) {
 				boneTransform = bones[0];
 				attachment.isAttachOnBone = true;
 			} else {
