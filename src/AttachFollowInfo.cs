@@ -17,7 +17,7 @@ public class AttachFollowType
     /// <summary>
     /// All six bits are set, so all position and rotation axes follow.
     /// </summary>
-    public const int DEFAUTL = X_POSITION | Y_POSITION | Z_POSITION | X_ROTATION | Y_ROTATION | Z_ROTATION;     //默认都跟随
+    public const int DEFAULT = X_POSITION | Y_POSITION | Z_POSITION | X_ROTATION | Y_ROTATION | Z_ROTATION;     //默认都跟随
     public const int FROZEN_Y_POSITION = X_POSITION | Z_POSITION | X_ROTATION | Y_ROTATION | Z_ROTATION;       //冻结上下移动
     public const int FROZEN_Y_ROTATION = X_POSITION | Y_POSITION | Z_POSITION | X_ROTATION | Z_ROTATION;       //冻结左右旋转
     /// <summary>
@@ -36,7 +36,7 @@ public class AttachFollowInfo
     /// <summary>
     /// Follows on every axis unless it is set to another AttachFollowType mask.
     /// </summary>
-    public int followType = AttachFollowType.DEFAUTL;
+    public int followType = AttachFollowType.DEFAULT;
     public Vector3 positionOffset = Vector3.zero;      //跟随相机的位置偏移值
     public Vector3 rotationOffset = Vector3.zero;      //跟随相机的旋转偏移值
     public OffsetSpaceType offsetType = OffsetSpaceType.WORLD;

@@ -189,7 +189,7 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 		} else {
 			// Attachments use the mask as a follow type; 0 becomes the default, which _AttachBone
 			// treats as "parent directly to a single bone".
-			_AddAttachment(item, meshMask == 0 ? AttachFollowType.DEFAUTL : meshMask, showLevel);
+			_AddAttachment(item, meshMask == 0 ? AttachFollowType.DEFAULT : meshMask, showLevel);
 		}
 	}
 
@@ -360,7 +360,7 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 			while (child.parent != item.transform) {
 				child = child.parent;
 			}
-			AddAttachment(item.gameObject, child.name, AttachFollowType.DEFAUTL);
+			AddAttachment(item.gameObject, child.name, AttachFollowType.DEFAULT);
 		} else {
 			List<SkinnedMeshAttachment> removeList = new List<SkinnedMeshAttachment>();
 
@@ -587,11 +587,11 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 	}
 
 	public void AddExtraAttachment(GameObject item, string[] attachBoneNames, Vector3 positionOffset, Vector3 rotationOffset) {
-		AddExtraAttachment(item, attachBoneNames, AttachFollowType.DEFAUTL, positionOffset, rotationOffset);
+		AddExtraAttachment(item, attachBoneNames, AttachFollowType.DEFAULT, positionOffset, rotationOffset);
 	}
 
 	public void AddExtraAttachment(GameObject item, Vector3 positionOffset, Vector3 rotationOffset) {
-		AddExtraAttachment(item, null, AttachFollowType.DEFAUTL, positionOffset, rotationOffset);
+		AddExtraAttachment(item, null, AttachFollowType.DEFAULT, positionOffset, rotationOffset);
 	}
 
 	public void AddAttachmentXZRotationFrozen(GameObject item, string[] attachBoneNames, Vector3 positionOffset, Vector3 rotationOffset, Transform lookAtTarget,  bool isInstantiation, bool isAttachOnBone) {
@@ -674,7 +674,7 @@ public class SkinnedMeshCombiner : MonoBehaviour {
 			attachment.bones = bones.ToArray();
 			// Only a single resolved bone with the default follow type parents the object to the bone;
 			// everything else is moved each frame by the follow driver in LateUpdate.
-			if (bones.Count == 1 && attachment.followInfo.followType == AttachFollowType.DEFAUTL) {
+			if (bones.Count == 1 && attachment.followInfo.followType == AttachFollowType.DEFAULT) {
 				boneTransform = bones[0];
 				attachment.isAttachOnBone = true;
 			} else {
