@@ -70,7 +70,7 @@ public class PostDataTask : HTTPTaskUploadBase
                     ErrorString = e.Message;
                     HasError = true;
                 }
-                _lastActiveTime = (float)UnityEngine.Time.time;
+                _lastActiveTime = UnityEngine.Time.time;
                 while (!_www.isDone && !HasError) //发送中
                 {
                     _CheckTransportTimeout();

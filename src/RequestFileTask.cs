@@ -157,7 +157,7 @@ public class RequestFileTask : HTTPTaskDownloadBase
                     HasError = true;
                 }
 
-                _lastActiveTime = (float)UnityEngine.Time.time;
+                _lastActiveTime = UnityEngine.Time.time;
                 // Polled every 0.5 s; a failure in setup sets HasError and skips the wait.
                 while (!_www.isDone && !HasError) //下载中
                 {

@@ -46,7 +46,7 @@ public class RequestTask : HTTPTaskDownloadBase
                     HasError = true;
                     break;
                 }
-                _lastActiveTime = (float)UnityEngine.Time.time;
+                _lastActiveTime = UnityEngine.Time.time;
                 while (!_www.isDone && !HasError) //下载中
                 {
                     _CheckTransportTimeout();
