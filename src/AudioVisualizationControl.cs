@@ -193,55 +193,55 @@ public class AudioVisualizationControl : MonoBehaviour
 		case TransformDirection.xBidirection:
 			// Scale before this frame's change; the difference to the new scale is how far the
 			// object grew or shrank this frame.
-			float orivalus = gameObject.transform.localScale.x;
+			float previousScale = gameObject.transform.localScale.x;
 			gameObject.transform.localScale = new Vector3(newScale + originalScale.x, selfTransform.localScale.y, selfTransform.localScale.z);
 			if (scaleDirection == TransformDirection.xNegative)
 			{
 				// Moving the centre by half the growth keeps one face fixed, so the object appears
 				// to extend only toward negative X. The Bidirection cases skip this and grow about
 				// the centre.
-				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x - (newScale + originalScale.x - orivalus)/2,selfTransform.localPosition.y,selfTransform.localPosition.z);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x - (newScale + originalScale.x - previousScale)/2,selfTransform.localPosition.y,selfTransform.localPosition.z);
 			}
 			else if (scaleDirection == TransformDirection.xPositive)
 			{
 				// Shifting by half the growth toward positive X keeps the opposite face in place.
 				// Example: growth 0.4 moves the centre by 0.2.
-				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x + (newScale + originalScale.x - orivalus)/2,selfTransform.localPosition.y,selfTransform.localPosition.z);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x + (newScale + originalScale.x - previousScale)/2,selfTransform.localPosition.y,selfTransform.localPosition.z);
 			}
 			break;
 			
 		case TransformDirection.yNegative:
 		case TransformDirection.yPositive:
 		case TransformDirection.yBidirection:
-			orivalus = gameObject.transform.localScale.y;
+			previousScale = gameObject.transform.localScale.y;
 			gameObject.transform.localScale = new Vector3(selfTransform.localScale.x, newScale + originalScale.y, selfTransform.localScale.z);
 			if (scaleDirection == TransformDirection.yNegative)
 			{
 				// Same half-growth shift as on X, toward negative Y. It reads and writes local
 				// position, so the parent's offset is not added again.
-				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y - (newScale + originalScale.y - orivalus)/2,selfTransform.localPosition.z);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y - (newScale + originalScale.y - previousScale)/2,selfTransform.localPosition.z);
 			}
 			else if (scaleDirection == TransformDirection.yPositive)
 			{
 				// Default direction: the base stays put and the object grows upward.
-				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y + (newScale + originalScale.y - orivalus)/2,selfTransform.localPosition.z);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y + (newScale + originalScale.y - previousScale)/2,selfTransform.localPosition.z);
 			}
 			break;
 			
 		case TransformDirection.zNegative:
 		case TransformDirection.zPositive:
 		case TransformDirection.zBidirection:
-			orivalus = gameObject.transform.localScale.z;
+			previousScale = gameObject.transform.localScale.z;
 			gameObject.transform.localScale = new Vector3(selfTransform.localScale.x, selfTransform.localScale.y, newScale + originalScale.z);
 			if (scaleDirection == TransformDirection.zNegative)
 			{
 				// Half-growth shift toward negative Z.
-				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y,selfTransform.localPosition.z - (newScale + originalScale.z - orivalus)/2);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y,selfTransform.localPosition.z - (newScale + originalScale.z - previousScale)/2);
 			}
 			else if (scaleDirection == TransformDirection.zPositive)
 			{
 				// Half-growth shift toward positive Z.
-				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y,selfTransform.localPosition.z + (newScale + originalScale.z - orivalus)/2);
+				gameObject.transform.localPosition = new Vector3(selfTransform.localPosition.x,selfTransform.localPosition.y,selfTransform.localPosition.z + (newScale + originalScale.z - previousScale)/2);
 			}
 			break;
 		
