@@ -22,58 +22,29 @@ public class LuaFramework_PomeloManagerWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CreatePomeloClient(IntPtr L)
 	{
-		int result;
-		try
-		{
-			ToLua.CheckArgsCount(L, 2);
-			PomeloManager pomeloManager = (PomeloManager)ToLua.CheckObject(L, 1, typeof(PomeloManager));
-			string module = ToLua.CheckString(L, 2);
-			PomeloClientEx o = pomeloManager.CreatePomeloClient(module);
-			ToLua.PushObject(L, o);
-			result = 1;
-		}
-		catch (Exception e)
-		{
-			result = LuaDLL.toluaL_exception(L, e, null);
-		}
-		return result;
+		return Create(L, (pomeloManager, module) => pomeloManager.CreatePomeloClient(module));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetPomeloClient(IntPtr L)
 	{
-		int result;
-		try
-		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2 && TypeChecker.CheckTypes(L, 1, typeof(PomeloManager), typeof(string)))
-			{
-				PomeloManager pomeloManager = (PomeloManager)ToLua.ToObject(L, 1);
-				string module = ToLua.ToString(L, 2);
-				ToLua.PushObject(L, pomeloManager.GetPomeloClient(module));
-				result = 1;
-			}
-			else if (num == 2 && TypeChecker.CheckTypes(L, 1, typeof(PomeloManager), typeof(int)))
-			{
-				PomeloManager pomeloManager2 = (PomeloManager)ToLua.ToObject(L, 1);
-				int id = (int)LuaDLL.lua_tonumber(L, 2);
-				ToLua.PushObject(L, pomeloManager2.GetPomeloClient(id));
-				result = 1;
-			}
-			else
-			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.PomeloManager.GetPomeloClient");
-			}
-		}
-		catch (Exception e)
-		{
-			result = LuaDLL.toluaL_exception(L, e, null);
-		}
-		return result;
+		return Get(L, "GetPomeloClient", (pomeloManager, module) => pomeloManager.GetPomeloClient(module), (pomeloManager, id) => pomeloManager.GetPomeloClient(id));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int CreateWebPomeloClient(IntPtr L)
+	{
+		return Create(L, (pomeloManager, module) => pomeloManager.CreateWebPomeloClient(module));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int GetWebPomeloClient(IntPtr L)
+	{
+		return Get(L, "GetWebPomeloClient", (pomeloManager, module) => pomeloManager.GetWebPomeloClient(module), (pomeloManager, id) => pomeloManager.GetWebPomeloClient(id));
+	}
+
+	/// <summary>The manager and a module name; pushes the client that create makes.</summary>
+	private static int Create(IntPtr L, Func<PomeloManager, string, object> create)
 	{
 		int result;
 		try
@@ -81,8 +52,7 @@ public class LuaFramework_PomeloManagerWrap
 			ToLua.CheckArgsCount(L, 2);
 			PomeloManager pomeloManager = (PomeloManager)ToLua.CheckObject(L, 1, typeof(PomeloManager));
 			string module = ToLua.CheckString(L, 2);
-			WebPomeloClientEx o = pomeloManager.CreateWebPomeloClient(module);
-			ToLua.PushObject(L, o);
+			ToLua.PushObject(L, create(pomeloManager, module));
 			result = 1;
 		}
 		catch (Exception e)
@@ -92,8 +62,8 @@ public class LuaFramework_PomeloManagerWrap
 		return result;
 	}
 
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	private static int GetWebPomeloClient(IntPtr L)
+	/// <summary>The manager and a module name or an id; pushes the client found by that overload.</summary>
+	private static int Get(IntPtr L, string method, Func<PomeloManager, string, object> byModule, Func<PomeloManager, int, object> byId)
 	{
 		int result;
 		try
@@ -103,19 +73,19 @@ public class LuaFramework_PomeloManagerWrap
 			{
 				PomeloManager pomeloManager = (PomeloManager)ToLua.ToObject(L, 1);
 				string module = ToLua.ToString(L, 2);
-				ToLua.PushObject(L, pomeloManager.GetWebPomeloClient(module));
+				ToLua.PushObject(L, byModule(pomeloManager, module));
 				result = 1;
 			}
 			else if (num == 2 && TypeChecker.CheckTypes(L, 1, typeof(PomeloManager), typeof(int)))
 			{
 				PomeloManager pomeloManager2 = (PomeloManager)ToLua.ToObject(L, 1);
 				int id = (int)LuaDLL.lua_tonumber(L, 2);
-				ToLua.PushObject(L, pomeloManager2.GetWebPomeloClient(id));
+				ToLua.PushObject(L, byId(pomeloManager2, id));
 				result = 1;
 			}
 			else
 			{
-				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.PomeloManager.GetWebPomeloClient");
+				result = LuaDLL.luaL_throw(L, "invalid arguments to method: LuaFramework.PomeloManager." + method);
 			}
 		}
 		catch (Exception e)
