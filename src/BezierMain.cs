@@ -25,8 +25,8 @@ public class BezierMain : MonoBehaviour
     /**控制器范围*/
     private Rect _range;
     /// <summary>
-    /// Input hit area. Unlike _range, this is also shifted each time the position setter moves the
-    /// widget.
+    /// Input hit area. Unlike _range, this is also shifted by the position the setter moves the
+    /// widget to.
     /// </summary>
     private Rect _realRange;
 
@@ -574,9 +574,8 @@ public class BezierMain : MonoBehaviour
                     // the first one lands on the new position.
                     positionOffset = _positon - controlPointInfo.position;
                 }
-                // This adds to the previous rectangle, so the hit area moves by the full new
-                // position each time.
-                _realRange = new Rect(_realRange.x + _positon.x , _realRange.y + _positon.y , _realRange.width , _realRange.height);
+                // The hit area is the range moved by the position.
+                _realRange = new Rect(_range.x + _positon.x , _range.y + _positon.y , _realRange.width , _realRange.height);
                 refreshBezierPosition();
             }
         }

@@ -401,7 +401,7 @@ public class GAvatarShow : IDisposable
         _image.texture = new NTexture(_renderTexture);
         // Without a background the avatar's transparency is kept; with one the image is drawn
         // opaque.
-        _image.shader = _bgImage1 == null ? "FairyGUI/Image-No-Alpha" : "FairyGUI/Image (Opaque)";
+        _image.shader = _bgImage1 == null ? "FairyGUI/Image" : "FairyGUI/Image (Opaque)";
     }
 
     void DestroyRenderTexture()

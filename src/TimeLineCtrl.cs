@@ -706,7 +706,7 @@ public class TimeLineCtrl
 
     public Vector2 getPosition()
     {
-        return new Vector2(this.cameraRect.width, this.cameraRect.height);
+        return _timeLinePosition;
     }
 
     private void _updateSize()
@@ -2420,7 +2420,7 @@ public class TimeLineCtrl
                 }
             }
             this._currentDragLinePosition.y = startPosition;
-            eventLine.moveTo(new Vector2(startPosition, 0));
+            eventLine.moveTo(new Vector2(0, startPosition));
         }
         _returnPointMakerMoveSpeed();
     }
@@ -2878,7 +2878,7 @@ public class TimeLineCtrl
         _isPlay = false;
         // Pausing returns the pointer to the time where playback began and reports it as a
         // mouse-up.
-        float startPosition = this._timeMarkPointerPlayTime * this.timeFactor + this.trackTitleLength;
+        float startPosition = this._timeMarkPointerPlayTime * this.timeFactor + this.timeOffsetLength + this.trackTitleLength;
         if (landscapeMode)
         {
             _drawTimeMarkPointer(new Vector2(startPosition, this._timeMarkPointer.startPostion.y));

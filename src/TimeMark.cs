@@ -202,8 +202,8 @@ class TimeMark : ItemBaseVectorLine
                 timeMarkVectorLineStartPosition = new Vector2(0, lineOffset);
                 timeMarkVectorLineEndPosition = new Vector2(0, lineOffset + this.timeLineCtrl.trackLength);
 
-                // startPostion is the start of the tick axis. _drawTimeLine uses its x as the
-                // offset along the time axis in both orientations.
+                // startPostion is the start of the tick axis. _drawTimeLine uses its x (landscape)
+                // or y (portrait) as the offset along the time axis.
                 this.startPostion = new Vector2(halfTimeMarkHeight, timeMarkVectorLineStartPosition.y);
                 this.endPosition = new Vector2(halfTimeMarkHeight, timeMarkVectorLineEndPosition.y);                
                 
@@ -268,7 +268,7 @@ class TimeMark : ItemBaseVectorLine
             }
             else //竖屏
             {
-                this._timeMarkVectorLine.points2[pointIndex++] = new Vector2(timeVectorLineY, i * this.timeLineCtrl.timeFactor + this.startPostion.x);
+                this._timeMarkVectorLine.points2[pointIndex++] = new Vector2(timeVectorLineY, i * this.timeLineCtrl.timeFactor + this.startPostion.y);
             }
                 
             if(i % this.barValue == 0)
@@ -279,7 +279,7 @@ class TimeMark : ItemBaseVectorLine
                 }
                 else //竖屏
                 {
-                    this._timeMarkVectorLine.points2[pointIndex++] = new Vector2(longLineLength, i * this.timeLineCtrl.timeFactor + this.startPostion.x);                    
+                    this._timeMarkVectorLine.points2[pointIndex++] = new Vector2(longLineLength, i * this.timeLineCtrl.timeFactor + this.startPostion.y);                    
                 }
 
                 //添加label
@@ -329,7 +329,7 @@ class TimeMark : ItemBaseVectorLine
                 }
                 else //竖屏
                 {
-                    this._timeMarkVectorLine.points2[pointIndex++] = new Vector2(shortLineLength, i * this.timeLineCtrl.timeFactor + this.startPostion.x);                    
+                    this._timeMarkVectorLine.points2[pointIndex++] = new Vector2(shortLineLength, i * this.timeLineCtrl.timeFactor + this.startPostion.y);                    
                 }
             }
         }

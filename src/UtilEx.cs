@@ -214,7 +214,7 @@ public static class UtilEx
         }
         else if (accLen > 1)
         {
-            rule += "(\\.{1,1}\\d{0," + accLen + "})";
+            rule += "(\\.{1,1}\\d{0," + accLen + "})?";
         }
 
         //检测匹配

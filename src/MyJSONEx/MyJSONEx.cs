@@ -30,10 +30,10 @@ namespace MyJSONEx
 
         public static double ToDoubleEx(this MyJSON.JsonData jsonData)
         {
-            // TryParse without a culture uses the current culture's number format, so the decimal
-            // separator depends on the device settings.
+            // JSON numbers always use a dot, so they are read with the invariant culture whatever
+            // the device settings.
             double dValue = 0.0;
-            if (double.TryParse(jsonData.ToString(), out dValue))
+            if (double.TryParse(jsonData.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dValue))
             {
                 return dValue;
             }
@@ -43,7 +43,7 @@ namespace MyJSONEx
         public static float ToFloatEx(this MyJSON.JsonData jsonData)
         {
             float fValue = 0f;
-            if (float.TryParse(jsonData.ToString(), out fValue))
+            if (float.TryParse(jsonData.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fValue))
             {
                 return fValue;
             }

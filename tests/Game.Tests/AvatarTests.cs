@@ -29,6 +29,7 @@ public class AvatarTests
         Assert.Equal(400, show.camera.targetTexture.width);
         Assert.Equal(600, show.camera.targetTexture.height);
         Assert.Same(show.camera.targetTexture, ((FairyGUI.Image)graph.nativeObject).texture.nativeTexture);
+        Assert.Equal("FairyGUI/Image", ((FairyGUI.Image)graph.nativeObject).shader);
 
         FairyGUI.GLoader bg = new FairyGUI.GLoader();
         bg.SetSize(200, 300);

@@ -70,6 +70,11 @@ public class CurveTests
         bezier.setCurrentControlPointValue(0.25f);
         Assert.Equal(0.25f, bezier.getControlPointPosition()[3].y, 3);
 
+        // Moved twice, the hit area is the range moved by the last position.
+        bezier.position = new Vector2(10, 0);
+        bezier.position = new Vector2(20, 0);
+        Assert.Equal(20f, ((Rect)typeof(BezierMain).GetField("_realRange", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(bezier)).x);
+
         bezier.clearBezier();
         Assert.Empty(bezier.getControlPointPosition());
         bezier.upsetBezier();

@@ -110,6 +110,11 @@ public class DataTests
         Assert.Equal(3, data["n"].ToIntEx());
         Assert.False(data["flag"].ToBooleanEx());
         Assert.Throws<Exception>(() => data["name"].ToIntEx());
+        // JSON's decimal dot reads the same where the device writes a decimal comma.
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try { Assert.Equal((2.5, 2.5f), (data["list"][1].ToDoubleEx(), data["list"][1].ToFloatEx())); }
+        finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
 
         JsonData built = new JsonData();
         built["a"] = "text";

@@ -57,6 +57,7 @@ public class TimeLineTests
     public void BuildAndEditATimeline()
     {
         TimeLineCtrl tl = Make();
+        Assert.Equal(new Vector2(100, 50), tl.getPosition());
         Assert.Equal(0, tl.addTrack("A"));
         Assert.Equal(1, tl.addTrack("B"));
         Assert.Equal(0, tl.addEvent(0, "x", 2, 5));
@@ -85,6 +86,12 @@ public class TimeLineTests
         tl.addEvent(0, "y", 1, 2);
         tl.clearAll();
         Assert.Equal(-1, tl.getTrackIndex(0));
+
+        // Portrait: events move down the y axis.
+        tl.landscapeMode = false;
+        int track = tl.addTrack("P"), ev = tl.addEvent(track, "z", 2, 5);
+        Assert.True(tl.moveEvent(ev, 10));
+        Assert.Equal((10f, 13f), (tl.getEventData(ev).startTime, tl.getEventData(ev).endTime));
     }
 
     [Fact]
@@ -237,6 +244,10 @@ public class TimeLineTests
         Engine.Step();
         tl.setTimeMarkPointerTime(20);
         Assert.Equal(20f, tl.getTimeMarkCell(), 3);
+        tl.play();
+        Engine.Step();
+        tl.pause();
+        Assert.Equal(20f, tl.getTimeMarkCell(), 3);
     }
 
     [Fact]
@@ -248,6 +259,13 @@ public class TimeLineTests
         tl.changeTimeLineType(1);
         Engine.Step();
         Assert.Equal(new[] { "0", "2", "3", "4", "1", "2" }, RulerLabels().GetRange(0, 6));
+
+        // Portrait, with the ruler on the left: the ticks run down from the track titles.
+        tl.landscapeMode = false;
+        tl.timeMarkPosition = TimeMarkPosition.LEFT;
+        tl.changeTimeLineType(0);
+        List<Vector2> ticks = Field<Vectrosity.VectorLine>(Field<object>(tl, "_timeMark"), "_timeMarkVectorLine").points2;
+        Assert.Equal(tl.trackTitleLength + 5 * tl.timeFactor, ticks[2 + 2 * 5].y);
     }
 
     [Fact]

@@ -41,6 +41,7 @@ public class UtilExTests
         Assert.Equal("{\"a\":1,\"b\":[true,\"x\"]}", File.ReadAllText(json));
         Assert.Equal("from lua", r[2]);
         Assert.Equal(new object[] { "-12.34", "7", "0", 128512.0, 1.0 }, r[3..8]);
+        Assert.Equal("12", UtilEx.getMatch("12", 3, 2));
         Assert.Equal(128 / 255.0, (double)r[8], 5);
         Assert.Equal(new object[] { "a-b", "Jello", AppConstEx.osDir, "Android", "0", true }, r[9..15]);
     }
